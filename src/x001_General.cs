@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class x001_General : MonoBehaviour
+{
+	void Start ()
+	{
+		// Needs the managers to exist already.
+		SingletonMonoBehaviour<CameraManager>.Instance.CameraSetup(); // カメラ設定を呼ぶ
+
+		//BG Material Ver
+		SingletonMonoBehaviour<BgManagerMaterial>.Instance.setBgImage( "mbg_fansy_x4_NPOT", 0.1f, 0.2f, 12, 12 );
+
+
+
+		//置換え
+		GameObject g = new GameObject();
+		// An unnamed object hosts a return button bound to the "101_Lobby" target.
+		g.AddComponent <ReturnButton>().init( "101_Lobby" );
+		this.gameObject.AddComponent <ObbLoader>();
+	}
+
+	void Update ()
+	{
+	}
+}
