@@ -87,7 +87,7 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
     /********************************************/
     #region SE
     /********************************************/
-    public void PlaySE(string seName, bool blOneShot)
+    public void PlaySE(string seName, bool blOneShot = false)
     {
         if (!seDict.ContainsKey(seName)) AudioResourceAdd(ref seDict, seName, "Sounds/Se/" + seName);
         // Reuses the first source that is not playing. A new source is added only when every
@@ -184,7 +184,7 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
     /********************************************/
     #region VoicePlayer
     /********************************************/
-    public void PlayVoicePlayer(string voiceName, bool blOneShot)
+    public void PlayVoicePlayer(string voiceName, bool blOneShot = false)
     {
         PlayVOICE2(voiceName, blOneShot);
     }

@@ -31,7 +31,7 @@ public class BombController : MonoBehaviour
 		bombScale = _scale;
 		init(_goPos, _bombNum, _sizeX, _sizeY);
 	}
-	public void init(Vector3 _goPos, int _bombNum, float _sizeX, float _sizeY)
+	public void init(Vector3 _goPos, int _bombNum, float _sizeX = 0, float _sizeY = 0)
 	{
 		gameObject.name = "goBombController";
 		this.goPos = _goPos;

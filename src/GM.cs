@@ -10,6 +10,8 @@ public class GM : MonoBehaviour {
 
 	//ゲームの基本ステータス
 	public int gameState;
+	// gameState 1 is the running game, set once the start delay is over.
+	public enum GAME_STATE { MODE_MAIN = 1 }
 	public bool flgNewGossipGet;
 
 	//ゲームステータス

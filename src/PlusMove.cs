@@ -44,6 +44,12 @@ public class PlusMove : MonoBehaviour
 
 	public const int MOVE_OSAWARI_ADV = 0;
 
+	/// <summary>Motions by name, for the int arguments of the init methods; MOVE_UD is the normal breath.</summary>
+	public enum FUNC { MOVE_UD = MOVE_BREATH_NORMAL }
+	public enum BREATH { NORMAL = MOVE_BREATH_NORMAL, HARD = MOVE_BREATH_HARD }
+	public enum SIN_ADVENT { NORMAL = MOVE_SLIDE_IN_ADV_NORMAL, FAST = MOVE_SLIDE_IN_ADV_FAST }
+	public enum OSAWARI { NORMAL = MOVE_OSAWARI_ADV }
+
 	/// <summary>
 	/// Phase counter in radians for the sine motions; for the slide-in modes it instead holds the
 	/// frames still to run.

@@ -51,7 +51,7 @@ public class Shaker : MonoBehaviour
 
 	}
 
-	public void shake(Color brinkColor, bool _posOriginFlag)
+	public void shake(Color brinkColor, bool _posOriginFlag = false)
 	{
 		// Re-entry is refused so that posOrigin is not overwritten with an already displaced
 		// position.

@@ -27,6 +27,7 @@ public class SystemInstance : Singleton <SystemInstance>
 		typeof( DataManager ),
 		typeof( ColliderLayerManager ),
 		typeof( WebViewManager ),
+		typeof( AffiliateManager ),
 		// ここに読み込ませたいクラス名を列挙
 	};
 

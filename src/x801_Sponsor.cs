@@ -94,6 +94,7 @@ public class x801_Sponsor : MonoBehaviour {
 
 
         GameObject goBuildDate = new GameObject();
+        goBuildDate.AddComponent(typeof(GetBuildDateTime));
 
         string buildDate;
 
@@ -103,11 +104,10 @@ public class x801_Sponsor : MonoBehaviour {
         }
         catch
         {
-            // Shown in place of the build date whenever reading it throws.
+            // Shown in place of the build date if reading it throws.
             buildDate = "----";
         }
         goBuildDate.name = "goBuildDate";
-        goBuildDate.AddComponent(typeof(GetBuildDateTime));
         goBuildDate.AddComponent(typeof(Fonter));
         goBuildDate.GetComponent<Fonter>().initFonter(d.f.AJAST(16), Color.gray, Color.white, "Images/Common/panel_nonColor", 600f, 1080f, 0f, 0f, 1f, 1f, TextAnchor.MiddleRight, 2);
         // The label shows system text 5003, then "5.00", then the build date on a second line.

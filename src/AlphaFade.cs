@@ -4,7 +4,7 @@ using UnityEngine;
 /// Alpha fade effect.
 /// Usage: Attach this script to a game object you want to use alpha fade.
 /// </summary>
-public class AlphaFadeManager : SingletonMonoBehaviour<AlphaFadeManager> {
+public class AlphaFade : MonoBehaviour {
 
 	/// <summary>
 	/// fadeState is FADE_DOING from Play until Stop, which a Once fade calls when it finishes.
@@ -25,6 +25,7 @@ public class AlphaFadeManager : SingletonMonoBehaviour<AlphaFadeManager> {
 	public const int PLAY_STYLE_ONCE = 0;
 	public const int PLAY_STYLE_LOOP = 1;
 	public const int PLAY_STYLE_PINP = 2;
+	public enum PLAY_STYLE { Once = PLAY_STYLE_ONCE, Loop = PLAY_STYLE_LOOP, PingPong = PLAY_STYLE_PINP }
 	#endregion	
 
 	#region Instance Variables
@@ -163,13 +164,13 @@ public class AlphaFadeManager : SingletonMonoBehaviour<AlphaFadeManager> {
 	/// <summary>
 	/// Init this script.
 	/// </summary>
-	public void Init(float FromAlpha, float ToAlpha, float Duration, int PlayStyle){
+	public void Init(float FromAlpha, float ToAlpha, float Duration, PLAY_STYLE PlayStyle){
 		// Sets up the fade and enables it. On an already enabled component nothing is reset, so
 		// the timers carry on.
 		_FromAlpha = FromAlpha;
 		_ToAlpha = ToAlpha;
 		_Duration = Duration;
-		_PlayStyle = PlayStyle;
+		_PlayStyle = (int)PlayStyle;
 		
 		Play ();		
 	}

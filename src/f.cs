@@ -1,0 +1,17 @@
+using UnityEngine;
+
+namespace d {
+	/// <summary>
+	/// Sizes laid out for the 1136-pixel-high design screen, scaled to the real screen height.
+	/// </summary>
+	public static class f {
+
+		public static int AJAST(int size) {
+			return size * Screen.height / 1136;
+		}
+
+		public static float AJAST(float size) {
+			return size * Screen.height / 1136f;
+		}
+	}
+}
