@@ -284,6 +284,8 @@ namespace UnityEngine
 			if( Input.GetMouseButtonUp( 0 ) && mouseTarget != null )
 			{
 				if( mouseTarget.Alive ) mouseTarget.gameObject.SendMessage( "OnMouseUp", SendMessageOptions.DontRequireReceiver );
+				if( mouseTarget.Alive && mouseTarget.Contains( Camera.main.ScreenToWorldPoint( Input.mousePosition ) ) )
+					mouseTarget.gameObject.SendMessage( "OnMouseUpAsButton", SendMessageOptions.DontRequireReceiver );
 				mouseTarget = null;
 			}
 		}
