@@ -387,6 +387,7 @@ public class PlusMove : MonoBehaviour
 	public void initSlideInAdv(int flame, float spd, int way)
 	{
 		// flame is the number of frames; each frame then moves i*spd for i = flame down to 1.
+		getOriginState();
 		moveCount = flame;
 		moveSlideSpdX = spd;
 		moveSlideWay = way;

@@ -47,5 +47,53 @@ public abstract class Boot : IDisposable
 		Tap( g.transform.position.x, g.transform.position.y );
 	}
 
+	/// <summary>From the start to 201_Game through the lobby's Play button.</summary>
+	protected void ToGame()
+	{
+		Start();
+		WaitFor( "101_Lobby" );
+		TapObject( "goPlayButton" );
+		WaitFor( "201_Game" );
+	}
+
+	/// <summary>Holds the pointer at a world point (a press, or a move while held) for one frame; Release lifts it.</summary>
+	protected void Press( float x, float y ) { Host.Pointer( x, y, true ); Host.Frame(); }
+	protected void Release() { Host.Release(); Host.Frame(); }
+
+	/// <summary>
+	/// Plays 201_Game as a player would: holds the pointer above the ship (clear of the pause button; the ship fires
+	/// while it is held) and steers it under a falling item, else the boss, else the lowest enemy, out of the way of
+	/// what comes close. On a game over it taps continue when there is one (and continues is set), else it stops.
+	/// Stops when done() holds or after max frames.
+	/// </summary>
+	protected void Play( int max, Func<bool> done, bool continues = true )
+	{
+		float px = 0, py = 0;
+		bool held = false;
+		for( int i = 0; i < max && !done(); i++ )
+		{
+			if( GameObject.Find( "goGameOverMenu" ) != null )
+			{
+				if( !continues || GameObject.Find( "goContinue" ) == null ) return;
+				Release();
+				TapObject( "goContinue" );
+				held = false;
+				continue;
+			}
+			Vector3 ship = GameObject.Find( "goSideFlicker" ).transform.position;
+			if( !held ) { px = ship.x; py = ship.y + 1; held = true; }
+			GameObject t = new[] { "goItemPower", "goItemGossip" }.Select( n => GameObject.Find( n ) ).FirstOrDefault( g => g != null && g.transform.position.y > ship.y - 0.3f )
+				?? GameObject.FindGameObjectsWithTag( "tagEnemy" ).Where( g => g.GetComponent<CircleCollider2D>() != null && g.transform.position.y > ship.y + 1 && g.transform.position.y < 5.5f )
+					.OrderByDescending( g => g.GetComponent<AbstractEnemyBase>().intEnemyKind ).ThenBy( g => g.transform.position.y ).FirstOrDefault();
+			float tx = t != null ? Mathf.Clamp( t.transform.position.x, -3f, 3f ) : 0;
+			GameObject d = GameObject.FindGameObjectsWithTag( "tagEnemyShot" ).Concat( GameObject.FindGameObjectsWithTag( "tagEnemy" ).Where( g => g.GetComponent<CircleCollider2D>() != null ) )
+				.Where( g => Mathf.Abs( g.transform.position.x - ship.x ) < 0.9f && g.transform.position.y - ship.y > -0.5f && g.transform.position.y - ship.y < 2.5f )
+				.OrderBy( g => g.transform.position.y ).FirstOrDefault();
+			if( d != null ) tx = ship.x + ( d.transform.position.x > ship.x || ship.x > 2.5f ? -1.5f : 1.5f );
+			px += Mathf.Clamp( tx - ship.x, -0.15f, 0.15f );
+			Press( px, py );
+		}
+	}
+
 	public void Dispose() { Host.Reset(); }
 }

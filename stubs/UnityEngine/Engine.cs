@@ -133,7 +133,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		public static string Root = Path.Combine( AppContext.BaseDirectory, "Resources" );
-		static readonly string[] ArtFolders = { "Images/", "Sounds/", "Textures/", "Sprites/" };
+		static readonly string[] ArtFolders = { "Images/", "Sounds/", "Textures/", "Sprites/", "Animation/" };
 
 		public static Object Load( string path )
 		{

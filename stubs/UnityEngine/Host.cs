@@ -261,7 +261,7 @@ namespace UnityEngine
 		}
 		static void Deliver( Collider2D self, Collider2D other, string msg )
 		{
-			if( !self.Alive || !other.Alive || !self.gameObject.Alive ) return;
+			if( !self.Alive || !other.Alive || !self.gameObject.Alive || msg != "OnTriggerExit2D" && !( self.enabled && other.enabled ) ) return;
 			foreach( Component c in self.gameObject.components.ToArray() )
 				if( c.Alive && c is Behaviour && ( (Behaviour)c ).enabled ) Send( c, msg, other, true );
 		}
@@ -275,7 +275,8 @@ namespace UnityEngine
 				Vector3 w = Camera.main.ScreenToWorldPoint( Input.mousePosition );
 				mouseTarget = objects.Where( g => g.Alive && g.activeInHierarchy ).SelectMany( g => g.components ).OfType<Collider2D>()
 					.Where( c => c.Alive && c.enabled && c.Contains( w ) )
-					.OrderByDescending( c => c.renderer != null ? c.renderer.sortingOrder : int.MinValue )
+					.OrderBy( c => c.transform.position.z )
+					.ThenByDescending( c => c.renderer != null ? c.renderer.sortingOrder : int.MinValue )
 					.ThenByDescending( c => c.id ).FirstOrDefault();
 				if( mouseTarget != null ) mouseTarget.gameObject.SendMessage( "OnMouseDown", SendMessageOptions.DontRequireReceiver );
 			}
