@@ -77,7 +77,12 @@ public class GameTests : Boot
 	/// <summary>The menu's texts (main copies), in order: "Sales", the score, "Best sales", the best.</summary>
 	protected static string[] MenuTexts()
 	{
-		return GameObject.Find( "goGameOverMenu" ).GetComponentsInChildren<GUIText>().Where( t => t.gameObject.name.EndsWith( "_0" ) ).Select( t => t.text ).ToArray();
+		return Below( GameObject.Find( "goGameOverMenu" ).transform ).Select( c => c.GetComponent<GUIText>() )
+			.Where( t => t != null && t.name.EndsWith( "_0" ) ).Select( t => t.text ).ToArray();
+	}
+	static IEnumerable<Transform> Below( Transform t )
+	{
+		foreach( Transform c in t ) { yield return c; foreach( Transform g in Below( c ) ) yield return g; }
 	}
 
 	[Fact]

@@ -16,19 +16,13 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public float pitch = 1f;
 		public bool loop;
-		public bool mute;
-		public bool playOnAwake;
 		float playing = -1;
-		/// <summary>The last clip played, by Play or PlayOneShot (a host's record of what was heard).</summary>
-		public AudioClip lastPlayed;
 
 		public bool isPlaying { get { return playing >= 0 && ( loop || clip == null || Time.time - playing < clip.length ); } }
-		public void Play() { playing = Time.time; lastPlayed = clip; Host.Played( clip, volume ); }
+		public void Play() { playing = Time.time; Host.Played( clip, volume ); }
 		public void Stop() { playing = -1; }
-		public void Pause() { playing = -1; }
 		public void PlayOneShot( AudioClip c ) { PlayOneShot( c, 1f ); }
-		public void PlayOneShot( AudioClip c, float volumeScale ) { playing = Time.time; lastPlayed = c; Host.Played( c, volume * volumeScale ); }
+		public void PlayOneShot( AudioClip c, float volumeScale ) { playing = Time.time; Host.Played( c, volume * volumeScale ); }
 	}
 }

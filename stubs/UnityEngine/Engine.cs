@@ -13,26 +13,15 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get { return 1f / 60f; } }
 		public static float time { get; internal set; }
-		public static float timeSinceLevelLoad { get { return time; } }
-		public static float timeScale = 1f;
-		public static int frameCount { get { return Host.FrameCount; } }
 	}
 
 	public static class Screen
 	{
 		public static int width { get { return 640; } }
 		public static int height { get { return 1136; } }
-		public static float dpi { get { return 326; } }
 	}
 
-	public enum KeyCode { None, Mouse0 = 323, Mouse1, Mouse2, Escape = 27, Space = 32 }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public struct Touch
-	{
-		public int fingerId;
-		public Vector2 position;
-		public TouchPhase phase;
-	}
+	public enum KeyCode { None, Mouse0 = 323 }
 
 	public static class Input
 	{
@@ -49,20 +38,13 @@ namespace UnityEngine
 		public static bool GetMouseButton( int b ) { return b == 0 && held; }
 		public static bool GetKeyDown( KeyCode k ) { return k == KeyCode.Mouse0 && down; }
 		public static bool GetKeyUp( KeyCode k ) { return k == KeyCode.Mouse0 && up; }
-		public static bool GetKey( KeyCode k ) { return k == KeyCode.Mouse0 && held; }
 		public static int touchCount { get { return held ? ( second ? 2 : 1 ) : 0; } }
-		public static Touch GetTouch( int i )
-		{
-			return new Touch { fingerId = i, position = pointer, phase = down ? TouchPhase.Began : up ? TouchPhase.Ended : TouchPhase.Moved };
-		}
 	}
 
 	public class Camera : Behaviour
 	{
 		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public Color backgroundColor = Color.black;
-		public float depth;
 
 		public static Camera main
 		{
@@ -86,7 +68,6 @@ namespace UnityEngine
 	}
 
 	public enum SystemLanguage { Japanese, English, Chinese, Korean, French, German, Spanish, Unknown }
-	public enum RuntimePlatform { Android, IPhonePlayer, OSXEditor, WindowsEditor, LinuxPlayer }
 
 	public static class Application
 	{
@@ -95,8 +76,6 @@ namespace UnityEngine
 		public static string persistentDataPath;
 		public static string dataPath;
 		public static string streamingAssetsPath { get { return Path.Combine( AppContext.BaseDirectory, "StreamingAssets" ); } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static bool isEditor { get { return false; } }
 
 		static Application() { Configure(); }
 		internal static void Configure()
@@ -110,7 +89,6 @@ namespace UnityEngine
 		}
 		public static void LoadLevel( string name ) { Host.LoadLevel( name ); }
 		public static void OpenURL( string url ) { Host.OpenedUrls.Add( url ); Host.Print( "OpenURL " + url ); }
-		public static void Quit() { Host.Print( "Quit" ); }
 	}
 
 	public static class Debug
@@ -186,12 +164,7 @@ namespace UnityEngine
 		public static void SetInt( string key, int value ) { Set( key, value.ToString( CultureInfo.InvariantCulture ) ); }
 		public static int GetInt( string key ) { return GetInt( key, 0 ); }
 		public static int GetInt( string key, int def ) { int v; return Values.ContainsKey( key ) && int.TryParse( Values[ key ], out v ) ? v : def; }
-		public static void SetFloat( string key, float value ) { Set( key, value.ToString( CultureInfo.InvariantCulture ) ); }
-		public static float GetFloat( string key, float def = 0 ) { float v; return Values.ContainsKey( key ) && float.TryParse( Values[ key ], NumberStyles.Float, CultureInfo.InvariantCulture, out v ) ? v : def; }
-		public static void SetString( string key, string value ) { Set( key, value.Replace( "\n", " " ) ); }
-		public static string GetString( string key, string def = "" ) { return Values.ContainsKey( key ) ? Values[ key ] : def; }
 		public static bool HasKey( string key ) { return Values.ContainsKey( key ); }
-		public static void DeleteKey( string key ) { Values.Remove( key ); Save(); }
 		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void Save()
 		{

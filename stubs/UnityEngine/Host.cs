@@ -141,13 +141,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal static IEnumerable<FieldInfo> Fields( Type t )
-		{
-			for( Type x = t; x != null && x != typeof( MonoBehaviour ) && x != typeof( Object ); x = x.BaseType )
-				foreach( FieldInfo f in x.GetFields( BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly ) )
-					if( f.DeclaringType == x && !f.Name.Contains( "gameObject" ) ) yield return f;
-		}
-
 		internal static void ScheduleDestroy( Object o, float t ) { pendingDestroy.Add( new KeyValuePair<Object, float>( o, Time.time + t ) ); }
 
 		internal static void DestroyNow( Object o )
@@ -192,14 +185,13 @@ namespace UnityEngine
 				if( !b.Alive || !b.gameObject.activeInHierarchy ) return;
 				if( c.done ) { b.coroutines.Remove( c ); continue; }
 				if( c.waitFor != null && !c.waitFor.done ) continue;
-				if( c.waitUntil > Time.time + 1e-6f ) continue;
 				Step( c );
 			}
 		}
 
 		static void Step( Coroutine c )
 		{
-			c.waitFor = null; c.waitUntil = 0;
+			c.waitFor = null;
 			while( c.stack.Count > 0 && !c.done )
 			{
 				IEnumerator e = c.stack.Peek();
@@ -210,17 +202,10 @@ namespace UnityEngine
 				if( !more ) { c.stack.Pop(); continue; }
 				object y = e.Current;
 				if( y is IEnumerator ) { c.stack.Push( (IEnumerator)y ); continue; }
-				if( y is WaitForSeconds ) c.waitUntil = Time.time + ( (WaitForSeconds)y ).seconds;
-				else if( y is Coroutine ) c.waitFor = (Coroutine)y;
+				if( y is Coroutine ) c.waitFor = (Coroutine)y;
 				return;
 			}
 			c.done = true;
-		}
-
-		internal static IEnumerator InvokeLater( MonoBehaviour b, string method, float time )
-		{
-			yield return new WaitForSeconds( time );
-			Send( b, method, null, false );
 		}
 
 		// ---- 2D triggers ----
@@ -235,7 +220,7 @@ namespace UnityEngine
 				{
 					Collider2D a = cols[ i ], b = cols[ j ];
 					if( a.gameObject == b.gameObject || !( a.isTrigger || b.isTrigger ) ) continue;
-					if( a.rigidbody2D == null && b.rigidbody2D == null ) continue;
+					if( a.GetComponent<Rigidbody2D>() == null && b.GetComponent<Rigidbody2D>() == null ) continue;
 					if( !Collider2D.Overlap( a, b ) ) continue;
 					long key = Key( a, b );
 					now.Add( key );

@@ -30,16 +30,7 @@ namespace UnityEngine
 		public static Vector3 down { get { return new Vector3( 0, -1, 0 ); } }
 		public static Vector3 left { get { return new Vector3( -1, 0, 0 ); } }
 		public static Vector3 right { get { return new Vector3( 1, 0, 0 ); } }
-		public static Vector3 forward { get { return new Vector3( 0, 0, 1 ); } }
 		public float magnitude { get { return (float)Math.Sqrt( x * x + y * y + z * z ); } }
-		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public static float Distance( Vector3 a, Vector3 b ) { return ( a - b ).magnitude; }
-		public static Vector3 Lerp( Vector3 a, Vector3 b, float t ) { t = Mathf.Clamp01( t ); return a + ( b - a ) * t; }
-		public static Vector3 MoveTowards( Vector3 a, Vector3 b, float d )
-		{
-			Vector3 v = b - a; float m = v.magnitude;
-			return m <= d || m == 0 ? b : a + v / m * d;
-		}
 		public static Vector3 operator +( Vector3 a, Vector3 b ) { return new Vector3( a.x + b.x, a.y + b.y, a.z + b.z ); }
 		public static Vector3 operator -( Vector3 a, Vector3 b ) { return new Vector3( a.x - b.x, a.y - b.y, a.z - b.z ); }
 		public static Vector3 operator -( Vector3 a ) { return new Vector3( -a.x, -a.y, -a.z ); }
@@ -51,14 +42,6 @@ namespace UnityEngine
 		public override bool Equals( object o ) { return o is Vector3 && this == (Vector3)o; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
 		public override string ToString() { return string.Format( "({0:F1}, {1:F1}, {2:F1})", x, y, z ); }
-	}
-
-	public struct Quaternion
-	{
-		public Vector3 eulerAngles;
-		public static Quaternion identity { get { return new Quaternion(); } }
-		public static Quaternion Euler( float x, float y, float z ) { return new Quaternion { eulerAngles = new Vector3( x, y, z ) }; }
-		public static Quaternion Euler( Vector3 v ) { return new Quaternion { eulerAngles = v }; }
 	}
 
 	public struct Color
@@ -73,8 +56,6 @@ namespace UnityEngine
 		public static Color blue { get { return new Color( 0, 0, 1 ); } }
 		public static Color yellow { get { return new Color( 1, 0.92f, 0.016f ); } }
 		public static Color gray { get { return new Color( 0.5f, 0.5f, 0.5f ); } }
-		public static Color clear { get { return new Color( 0, 0, 0, 0 ); } }
-		public static Color operator *( Color c, float d ) { return new Color( c.r * d, c.g * d, c.b * d, c.a * d ); }
 		public override string ToString() { return string.Format( "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a ); }
 	}
 
@@ -82,11 +63,6 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect( float x, float y, float width, float height ) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get { return x; } }
-		public float yMin { get { return y; } }
-		public float xMax { get { return x + width; } }
-		public float yMax { get { return y + height; } }
-		public bool Contains( Vector2 p ) { return p.x >= x && p.x < xMax && p.y >= y && p.y < yMax; }
 		public override string ToString() { return string.Format( "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height ); }
 	}
 
@@ -98,21 +74,14 @@ namespace UnityEngine
 		public static float Sin( float f ) { return (float)Math.Sin( f ); }
 		public static float Cos( float f ) { return (float)Math.Cos( f ); }
 		public static float Atan2( float y, float x ) { return (float)Math.Atan2( y, x ); }
-		public static float Sqrt( float f ) { return (float)Math.Sqrt( f ); }
 		public static float Abs( float f ) { return Math.Abs( f ); }
 		public static int Abs( int f ) { return Math.Abs( f ); }
-		public static float Min( float a, float b ) { return Math.Min( a, b ); }
 		public static float Max( float a, float b ) { return Math.Max( a, b ); }
-		public static int Min( int a, int b ) { return Math.Min( a, b ); }
 		public static int Max( int a, int b ) { return Math.Max( a, b ); }
 		public static float Clamp( float v, float min, float max ) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp( int v, int min, int max ) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01( float v ) { return Clamp( v, 0f, 1f ); }
 		public static float Lerp( float a, float b, float t ) { return a + ( b - a ) * Clamp01( t ); }
-		public static int FloorToInt( float f ) { return (int)Math.Floor( f ); }
-		public static int RoundToInt( float f ) { return (int)Math.Round( f ); }
-		public static float Floor( float f ) { return (float)Math.Floor( f ); }
-		public static float Pow( float f, float p ) { return (float)Math.Pow( f, p ); }
 	}
 
 	public static class Random

@@ -9,13 +9,11 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum HideFlags { None }
 
 	public class Object
 	{
 		string _name = "";
 		internal bool destroyed;
-		public HideFlags hideFlags;
 		public virtual string name { get { return _name; } set { _name = value; } }
 
 		internal bool Alive { get { return !destroyed; } }
@@ -31,7 +29,6 @@ namespace UnityEngine
 		public override bool Equals( object o ) { return o is Object ? this == (Object)o : o == null && destroyed; }
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
-		public int GetInstanceID() { return base.GetHashCode(); }
 
 		public static void Destroy( Object obj ) { Destroy( obj, 0f ); }
 		public static void Destroy( Object obj, float t )
@@ -39,7 +36,6 @@ namespace UnityEngine
 			if( obj == null ) return;
 			Host.ScheduleDestroy( obj, t );
 		}
-		public static void DestroyImmediate( Object obj ) { if( obj != null ) Host.DestroyNow( obj ); }
 		public static void DontDestroyOnLoad( Object obj )
 		{
 			GameObject go = obj as GameObject ?? ( obj as Component )?.gameObject;
@@ -53,30 +49,6 @@ namespace UnityEngine
 				.Where( c => c.Alive && t.IsInstanceOfType( c ) ).Cast<Object>().ToArray();
 		}
 		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType( typeof( T ) ).Cast<T>().ToArray(); }
-		public static T Instantiate<T>( T original ) where T : Object { return (T)Instantiate( (Object)original ); }
-		public static Object Instantiate( Object original, Vector3 position, Quaternion rotation )
-		{
-			Object o = Instantiate( original );
-			GameObject go = o as GameObject ?? ( o as Component ).gameObject;
-			go.transform.position = position;
-			go.transform.localEulerAngles = rotation.eulerAngles;
-			return o;
-		}
-		public static Object Instantiate( Object original )
-		{
-			GameObject src = original as GameObject ?? ( original as Component ).gameObject;
-			GameObject go = new GameObject( src.name + "(Clone)" );
-			go.tag = src.tag; go.layer = src.layer;
-			go.transform.localPosition = src.transform.localPosition;
-			go.transform.localScale = src.transform.localScale;
-			foreach( Component c in src.components.ToArray() )
-			{
-				if( c is Transform ) continue;
-				Component n = go.AddComponent( c.GetType() );
-				foreach( FieldInfo f in Host.Fields( c.GetType() ) ) f.SetValue( n, f.GetValue( c ) );
-			}
-			return original is GameObject ? go : (Object)go.GetComponent( original.GetType() );
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -97,12 +69,10 @@ namespace UnityEngine
 			components.Add( transform );
 			Host.objects.Add( this );
 		}
-		public GameObject( string name, params Type[] types ) : this( name ) { foreach( Type t in types ) AddComponent( t ); }
 
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return _active; } }
 		public bool activeInHierarchy { get { return _active && ( transform.parent == null || transform.parent.gameObject.activeInHierarchy ); } }
-		public bool active { get { return activeSelf; } set { SetActive( value ); } }
 		public void SetActive( bool value )
 		{
 			if( _active == value ) return;
@@ -110,7 +80,6 @@ namespace UnityEngine
 			foreach( Behaviour b in components.OfType<Behaviour>().ToArray() )
 				if( b.enabled ) Host.Send( b, value ? "OnEnable" : "OnDisable", null, false );
 		}
-		public bool CompareTag( string t ) { return tag == t; }
 
 		public Component AddComponent( Type t )
 		{
@@ -121,26 +90,10 @@ namespace UnityEngine
 			return c;
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent( typeof( T ) ); }
-		public Component AddComponent( string className ) { return AddComponent( Host.FindType( className ) ); }
 		public Component GetComponent( Type t ) { return components.FirstOrDefault( c => c.Alive && t.IsInstanceOfType( c ) ); }
 		public T GetComponent<T>() { return (T)(object)GetComponent( typeof( T ) ); }
-		public Component GetComponent( string t ) { return components.FirstOrDefault( c => c.Alive && c.GetType().Name == t ); }
-		public Component[] GetComponents( Type t ) { return components.Where( c => c.Alive && t.IsInstanceOfType( c ) ).ToArray(); }
-		public T[] GetComponents<T>() { return GetComponents( typeof( T ) ).Cast<T>().ToArray(); }
-		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
-		public T[] GetComponentsInChildren<T>()
-		{
-			List<T> list = new List<T>( GetComponents<T>() );
-			foreach( Transform ch in transform.children ) list.AddRange( ch.gameObject.GetComponentsInChildren<T>() );
-			return list.ToArray();
-		}
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
-		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public void SendMessage( string method ) { SendMessage( method, null, SendMessageOptions.RequireReceiver ); }
 		public void SendMessage( string method, object value ) { SendMessage( method, value, SendMessageOptions.RequireReceiver ); }
@@ -152,11 +105,6 @@ namespace UnityEngine
 				if( c.Alive && Host.Send( c, method, value, value != null ) ) received = true;
 			if( !received && options == SendMessageOptions.RequireReceiver )
 				Debug.LogError( "SendMessage " + method + " has no receiver!" );
-		}
-		public void BroadcastMessage( string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver )
-		{
-			SendMessage( method, value, SendMessageOptions.DontRequireReceiver );
-			foreach( Transform ch in transform.children.ToArray() ) ch.gameObject.BroadcastMessage( method, value, SendMessageOptions.DontRequireReceiver );
 		}
 
 		public static GameObject Find( string name )
@@ -174,8 +122,6 @@ namespace UnityEngine
 			}
 			return Host.objects.FirstOrDefault( g => g.Alive && g.name == name && g.activeInHierarchy );
 		}
-		public static GameObject FindWithTag( string tag ) { return FindGameObjectsWithTag( tag ).FirstOrDefault(); }
-		public static GameObject FindGameObjectWithTag( string tag ) { return FindWithTag( tag ); }
 		public static GameObject[] FindGameObjectsWithTag( string tag )
 		{
 			return Host.objects.Where( g => g.Alive && g.tag == tag && g.activeInHierarchy ).ToArray();
@@ -189,23 +135,11 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
-		public Collider2D collider2D { get { return gameObject.collider2D; } }
-		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
-		public AudioSource audio { get { return gameObject.audio; } }
-		public GUIText guiText { get { return gameObject.guiText; } }
-		public Camera camera { get { return gameObject.camera; } }
 		public Component GetComponent( Type t ) { return gameObject.GetComponent( t ); }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent( string t ) { return gameObject.GetComponent( t ); }
-		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-		public bool CompareTag( string t ) { return gameObject.CompareTag( t ); }
 		public void SendMessage( string method ) { gameObject.SendMessage( method ); }
 		public void SendMessage( string method, object value ) { gameObject.SendMessage( method, value ); }
 		public void SendMessage( string method, object value, SendMessageOptions o ) { gameObject.SendMessage( method, value, o ); }
-		public void SendMessage( string method, SendMessageOptions o ) { gameObject.SendMessage( method, o ); }
-		public void BroadcastMessage( string method, object value = null, SendMessageOptions o = SendMessageOptions.RequireReceiver ) { gameObject.BroadcastMessage( method, value, o ); }
 	}
 
 	public class Behaviour : Component
@@ -221,25 +155,14 @@ namespace UnityEngine
 				if( gameObject != null && gameObject.activeInHierarchy && Alive ) Host.Send( this, value ? "OnEnable" : "OnDisable", null, false );
 			}
 		}
-		public bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
 	}
 
-	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal float seconds;
-		public WaitForSeconds( float seconds ) { this.seconds = seconds; }
-	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal string method;
 		internal IEnumerator routine;
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal float waitUntil;
 		internal Coroutine waitFor;
 		internal bool done;
 	}
@@ -248,7 +171,6 @@ namespace UnityEngine
 	{
 		internal bool started;
 		internal List<Coroutine> coroutines = new List<Coroutine>();
-		public bool useGUILayout = true;
 
 		public Coroutine StartCoroutine( IEnumerator routine ) { return Host.StartCoroutine( this, routine, null ); }
 		public Coroutine StartCoroutine( string methodName ) { return StartCoroutine( methodName, null ); }
@@ -267,10 +189,6 @@ namespace UnityEngine
 		{
 			foreach( Coroutine c in coroutines.Where( c => c.routine == routine ) ) c.done = true;
 		}
-		public void StopCoroutine( Coroutine routine ) { if( routine != null ) routine.done = true; }
-		public void StopAllCoroutines() { foreach( Coroutine c in coroutines ) c.done = true; }
 
-		public void Invoke( string methodName, float time ) { StartCoroutine( Host.InvokeLater( this, methodName, time ) ); }
-		public static void print( object message ) { Debug.Log( message ); }
 	}
 }

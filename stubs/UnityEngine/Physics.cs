@@ -10,7 +10,6 @@ namespace UnityEngine
 		internal int id = ++next;
 		public bool isTrigger;
 		public Vector2 center;
-		public Vector2 offset { get { return center; } set { center = value; } }
 
 		internal virtual void FitSprite( SpriteRenderer sr ) { }
 		internal Vector2 Center
@@ -69,16 +68,11 @@ namespace UnityEngine
 		}
 	}
 
-	public enum ForceMode2D { Force, Impulse }
 
 	public class Rigidbody2D : Component
 	{
 		public bool isKinematic;
 		public float gravityScale = 1f;
-		public bool fixedAngle;
-		public Vector2 velocity;
 		public float mass = 1f;
-		public void AddForce( Vector2 f ) { }
-		public void AddForce( Vector2 f, ForceMode2D m ) { }
 	}
 }

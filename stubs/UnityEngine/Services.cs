@@ -7,7 +7,6 @@ namespace UnityEngine.SocialPlatforms
 {
 	public interface ILocalUser
 	{
-		bool authenticated { get; }
 		void Authenticate( Action<bool> callback );
 	}
 }
@@ -20,7 +19,6 @@ namespace UnityEngine
 	{
 		sealed class LocalUser : ILocalUser
 		{
-			public bool authenticated { get { return false; } }
 			public void Authenticate( Action<bool> callback ) { callback( false ); }
 		}
 		public static ILocalUser localUser = new LocalUser();
@@ -28,19 +26,14 @@ namespace UnityEngine
 		public static void ShowLeaderboardUI() { }
 	}
 
-	public class WWW : IDisposable
+	public class WWW
 	{
-		public string url, text, error;
 		public byte[] bytes;
-		public bool isDone = true;
 		public WWW( string url )
 		{
-			this.url = url;
 			string path = url.StartsWith( "file://" ) ? url.Substring( 7 ) : url;
-			if( File.Exists( path ) ) { bytes = File.ReadAllBytes( path ); text = System.Text.Encoding.UTF8.GetString( bytes ); }
-			else error = "Couldn't open " + url;
+			bytes = File.Exists( path ) ? File.ReadAllBytes( path ) : new byte[ 0 ];
 		}
 		public static string EscapeURL( string s ) { return Uri.EscapeDataString( s ).Replace( "%20", "+" ); }
-		public void Dispose() { }
 	}
 }

@@ -19,9 +19,6 @@ namespace UnityEngine
 			get { return _parent == null ? localPosition : _parent.position + localPosition; }
 			set { localPosition = _parent == null ? value : value - _parent.position; }
 		}
-		public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
-		public Quaternion rotation { get { return Quaternion.Euler( localEulerAngles ); } set { localEulerAngles = value.eulerAngles; } }
-		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
 		public Vector3 lossyScale
 		{
 			get
@@ -44,18 +41,13 @@ namespace UnityEngine
 				position = world;
 			}
 		}
-		public void SetParent( Transform p ) { parent = p; }
 		public Transform root { get { return _parent == null ? this : _parent.root; } }
-		public int childCount { get { return children.Count( c => c.Alive ); } }
-		public Transform GetChild( int i ) { return children.Where( c => c.Alive ).ElementAt( i ); }
 		public Transform FindChild( string n ) { return children.FirstOrDefault( c => c.Alive && c.name == n ); }
 		public Transform Find( string n ) { return FindChild( n ); }
 		public IEnumerator GetEnumerator() { return children.Where( c => c.Alive ).ToList().GetEnumerator(); }
 
 		public void Rotate( float x, float y, float z ) { localEulerAngles = Wrap( localEulerAngles + new Vector3( x, y, z ) ); }
 		public void Rotate( Vector3 v ) { Rotate( v.x, v.y, v.z ); }
-		public void Translate( float x, float y, float z ) { localPosition += new Vector3( x, y, z ); }
-		public void Translate( Vector3 v ) { localPosition += v; }
 
 		static Vector3 Wrap( Vector3 v ) { return new Vector3( W( v.x ), W( v.y ), W( v.z ) ); }
 		static float W( float a ) { a %= 360f; return a < 0 ? a + 360f : a; }
