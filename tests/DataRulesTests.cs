@@ -114,7 +114,7 @@ public class DataRulesTests : Boot
 	}
 
 	/// <summary>No resource failed to load, no row was unknown.</summary>
-	static void NothingMissing() { Assert.Empty( Host.Log.Where( l => l.StartsWith( "Warning:" ) || l.StartsWith( "Error:" ) ) ); }
+	static void NothingMissing() { Assert.DoesNotContain( Host.Log, l => l.StartsWith( "Warning:" ) || l.StartsWith( "Error:" ) ); }
 
 	/// <summary>Taps the message board until the advertising screen; each tap shows the script's next TEXT row.</summary>
 	void StepToEnd( int id )
