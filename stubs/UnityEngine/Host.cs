@@ -17,7 +17,7 @@ namespace UnityEngine
 		static List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
 		static string pendingScene;
 		static Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
-		static Dictionary<long, bool> touching = new Dictionary<long, bool>();
+		static Dictionary<long, KeyValuePair<Collider2D, Collider2D>> touching = new Dictionary<long, KeyValuePair<Collider2D, Collider2D>>();
 		static Collider2D mouseTarget;
 
 		/// <summary>Every Debug line and opened address goes here (the start prints them).</summary>
@@ -222,27 +222,20 @@ namespace UnityEngine
 					if( a.gameObject == b.gameObject || !( a.isTrigger || b.isTrigger ) ) continue;
 					if( a.GetComponent<Rigidbody2D>() == null && b.GetComponent<Rigidbody2D>() == null ) continue;
 					if( !Collider2D.Overlap( a, b ) ) continue;
-					long key = Key( a, b );
+					long key = ( (long)a.id << 32 ) | (uint)b.id;
 					now.Add( key );
 					string msg = touching.ContainsKey( key ) ? "OnTriggerStay2D" : "OnTriggerEnter2D";
-					touching[ key ] = true;
+					touching[ key ] = new KeyValuePair<Collider2D, Collider2D>( a, b );
 					calls.Add( () => { Deliver( a, b, msg ); Deliver( b, a, msg ); } );
 				}
 			foreach( long key in touching.Keys.ToArray() )
 				if( !now.Contains( key ) )
 				{
+					Collider2D a = touching[ key ].Key, b = touching[ key ].Value;
 					touching.Remove( key );
-					Collider2D a = pairs[ key ].Key, b = pairs[ key ].Value;
 					if( a.Alive && b.Alive ) calls.Add( () => { Deliver( a, b, "OnTriggerExit2D" ); Deliver( b, a, "OnTriggerExit2D" ); } );
 				}
 			foreach( Action call in calls ) call();
-		}
-		static Dictionary<long, KeyValuePair<Collider2D, Collider2D>> pairs = new Dictionary<long, KeyValuePair<Collider2D, Collider2D>>();
-		static long Key( Collider2D a, Collider2D b )
-		{
-			long k = ( (long)a.id << 32 ) | (uint)b.id;
-			pairs[ k ] = new KeyValuePair<Collider2D, Collider2D>( a, b );
-			return k;
 		}
 		static void Deliver( Collider2D self, Collider2D other, string msg )
 		{
