@@ -197,7 +197,6 @@ public class LobbyDebugTests : Boot
 	public void MemoryInfoUnlocksTheGossipsInterviewsAndCapitalItNames()
 	{
 		ToLobby();
-		// the placeholder panels (100 px) of the two debug buttons overlap; memory info is the upper one
 		Tap( 1.5f, 0f );
 		Assert.Equal( 1, PlayerPrefs.GetInt( "Gossip1003" ) );
 		Assert.Equal( 1, PlayerPrefs.GetInt( "GossipNew1031" ) );
@@ -215,8 +214,7 @@ public class LobbyDebugTests : Boot
 	{
 		PlayerPrefs.SetInt( "Capital", 500 );
 		ToLobby();
-		// the data reset panel alone covers the left edge
-		Tap( -3.18f, 0f );
+		Tap( -2.3f, 0f );
 		Assert.False( PlayerPrefs.HasKey( "Capital" ) );
 		Assert.DoesNotContain( "Log: syokika", Host.Log );
 		ReenterLobby();

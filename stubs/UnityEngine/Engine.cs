@@ -125,8 +125,10 @@ namespace UnityEngine
 		{
 			if( type == typeof( TextAsset ) || type == typeof( Object ) ) return Load( path ) as TextAsset ?? ( type == typeof( Object ) ? Load( path ) : null );
 			string n = Path.GetFileName( path );
-			if( type == typeof( Sprite ) ) return new Sprite { name = n, texture = new Texture2D( 100, 100 ) { name = n } };
-			if( type == typeof( Texture2D ) || type == typeof( Texture ) ) return new Texture2D( 100, 100 ) { name = n };
+			// the game scales the Images/Common/panel_* art as a small square: 8 px a side
+			int px = path.StartsWith( "Images/Common/panel_" ) ? 8 : 100;
+			if( type == typeof( Sprite ) ) return new Sprite { name = n, texture = new Texture2D( px, px ) { name = n } };
+			if( type == typeof( Texture2D ) || type == typeof( Texture ) ) return new Texture2D( px, px ) { name = n };
 			if( type == typeof( AudioClip ) ) return new AudioClip { name = n };
 			return null;
 		}
