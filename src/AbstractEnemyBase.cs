@@ -267,7 +267,7 @@ public class AbstractEnemyBase : MonoBehaviour
         // The sprite child is placed on its parent, so it starts with no offset.
         enemySpriteObject.transform.position = gameObject.transform.position;
 
-        enemySpriteObject.transform.localScale = tmpScale;
+        enemySpriteObject.transform.localScale = Vector3.one;
 		enemySpriteObject.transform.Rotate(new Vector3( 0  , _C_ROTATE_Y , 0));
         
 		if(enemySpriteObject.GetComponent<ShakerChild>() == null){

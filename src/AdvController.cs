@@ -304,6 +304,11 @@ public class AdvController : MonoBehaviour {
 			return;
 		}
 
+		// A WAIT row goes on by itself when its time is up, so a tap during the wait does not advance.
+		if( csvTbl[stepTextRow,CSV_TYPE_KEY]==CSV_TYPE_KEY_WAIT ) {
+			return;
+		}
+
 		stepIn ();
 
 	}
@@ -782,9 +787,8 @@ public class AdvController : MonoBehaviour {
 				strImgName = "Images/InterviewSnap/"+strImgName;
 			}
 
-			// The filter mode is set on the sprite shown before the new sprite is loaded.
-			go.GetComponent<SpriteRenderer>().sprite.texture.filterMode=FilterMode.Trilinear;
 			go.GetComponent<SpriteRenderer>().sprite = SingletonMonoBehaviour<OtherManager>.Instance.SpriteLoader(strImgName);
+			go.GetComponent<SpriteRenderer>().sprite.texture.filterMode=FilterMode.Trilinear;
 			
 			//画像初期設定
 			go.GetComponent<SpriteRenderer>().sortingLayerName="Charactor";//レンダーレイヤ
@@ -962,8 +966,7 @@ public class AdvController : MonoBehaviour {
 			time += Time.deltaTime;
 			yield return 0;
 		}
-		// WAIT ends stepIn's loop, so this call is what continues the script; taps during the wait
-		// still advance it as well.
+		// WAIT ends stepIn's loop, so this call is what continues the script.
 		GameObject.Find("goAdvController").GetComponent<AdvController>().stepIn();
 	}
 }

@@ -171,6 +171,7 @@ public class AlphaFade : MonoBehaviour {
 		_ToAlpha = ToAlpha;
 		_Duration = Duration;
 		_PlayStyle = (int)PlayStyle;
+		_Reverse = false;
 		
 		Play ();		
 	}

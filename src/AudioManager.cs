@@ -64,8 +64,8 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
     //1シーンごとまたは、Databaseの特定のタイミングでクリアするようにしてる
     public void AudioSourceClear()
     {
-        // Only the lists are emptied here; the AudioSource components already added stay on the
-        // GameObject. Later calls will add new ones alongside them.
+        // The pooled AudioSource components are removed with the lists; later plays add new ones.
+        foreach (AudioSource s in seSources.Concat(voiceSources1).Concat(voiceSources2).Concat(voiceSources3)) Destroy(s);
         seSources.Clear();
         voiceSources1.Clear();
         voiceSources2.Clear();

@@ -9,7 +9,7 @@ public class BossSaurus : AbstractEnemyBase
 	int moveCount = 0;
 	Vector3 shotPos;
 	// 連続ポヨ行動
-	public int poyoCount = 0;   // ポヨ残回数
+	public int poyoCount = -1;   // ポヨ残回数
 	bool poyo_se_flag = false;  // ポヨSE
 
 	void Update()

@@ -13,8 +13,7 @@ public class EncodeManager : SingletonMonoBehaviour<EncodeManager> {
 	
 	}
 		/// <summary>
-		/// Gets bytes with ASCII, reads them as Shift_JIS and writes UTF-8. ASCII turns each
-		/// non-ASCII character into '?', so only ASCII text reaches the conversion unchanged.
+		/// Gets bytes with Shift_JIS, converts them from Shift_JIS to UTF-8 and reads them back.
 		/// </summary>
 		public string Jis_Utf ( string str ){
 
@@ -30,7 +29,7 @@ public class EncodeManager : SingletonMonoBehaviour<EncodeManager> {
 				//変換したい文字列をバイト値に変換。
 				//読み込み元であるソースのエンコードで「文字列」を
 				//「バイト値」にします。
-				byte[] tmpBytes = sourceASCII.GetBytes(str);
+				byte[] tmpBytes = sourceSJIS.GetBytes(str);
 					
 
 					
@@ -51,13 +50,12 @@ public class EncodeManager : SingletonMonoBehaviour<EncodeManager> {
 
 
 			/// <summary>
-			/// Same ASCII step, so non-ASCII characters in src become '?' before conversion to
-			/// destEnc.
+			/// Gets bytes with UTF-8 and converts them to destEnc.
 			/// </summary>
 			static private string ConvertEncoding(string src, Encoding destEnc)
 			{
-				byte[] bytes = Encoding.ASCII.GetBytes(src);
-				byte[] destBytes = Encoding.Convert(Encoding.ASCII, destEnc, bytes);
+				byte[] bytes = Encoding.UTF8.GetBytes(src);
+				byte[] destBytes = Encoding.Convert(Encoding.UTF8, destEnc, bytes);
 				string ret = destEnc.GetString(destBytes);
 				return ret;
 			}

@@ -67,7 +67,7 @@ public class EnemyShot1 : MonoBehaviour
 		gameObject.GetComponent<Rigidbody2D>().mass = 0.1f;
 		gameObject.GetComponent<Rigidbody2D>().gravityScale = 0;
 		gameObject.GetComponent<Rigidbody2D>().isKinematic = false;
-		gameObject.AddComponent<AlphaFade>().Init(0, 1, 0.02f ,AlphaFade.PLAY_STYLE.Once);
+		gameObject.GetComponent<AlphaFade>().Init(0, 1, 0.02f ,AlphaFade.PLAY_STYLE.Once);
 
 		// Angle is converted to radians for Mathf.Cos/Sin; 270 degrees moves straight down.
 		shotRadian = _angle360 * Mathf.Deg2Rad;

@@ -66,7 +66,7 @@ public class EnemyShot2 : MonoBehaviour
 		gameObject.GetComponent<Rigidbody2D>().mass = 0.1f;
 		gameObject.GetComponent<Rigidbody2D>().gravityScale = 0;
 		gameObject.GetComponent<Rigidbody2D>().isKinematic = false;
-		gameObject.AddComponent<AlphaFade>().Init(0, 1, 0.02f ,AlphaFade.PLAY_STYLE.Once);
+		gameObject.GetComponent<AlphaFade>().Init(0, 1, 0.02f ,AlphaFade.PLAY_STYLE.Once);
 		
 		shotRadian = _angle360 * Mathf.Deg2Rad;
 		gameObject.layer = 14;//RigidBodyとのぶつかり避けを避けるため

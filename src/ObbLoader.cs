@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Security.Cryptography;
 using UnityEngine.UI;
 
@@ -30,10 +31,16 @@ public class ObbLoader : MonoBehaviour {
         }
         else {
             GetOBB(expansionPath);
-            // The lobby loads right after GetOBB even when FetchOBB has just started a download,
-            // so the main OBB is not awaited.
-            MoveFirstScene();
+            // When FetchOBB has started a download, the lobby waits until the main OBB is there.
+            StartCoroutine(WaitMainOBB(expansionPath));
         }
+    }
+
+    private IEnumerator WaitMainOBB(string expansionPath){
+        while (GooglePlayDownloader.GetMainOBBPath(expansionPath) == null) {
+            yield return null;
+        }
+        MoveFirstScene();
     }
 
     // ===================================================================

@@ -457,6 +457,7 @@ public class PlusMove : MonoBehaviour
 		moveBreathX = 0.002f;
 		moveBreathY = 0.015f;
 		moveBreathSpeed = 5.0f;
+		moveBreathEnd = 8.1f;
 
 	}
 
@@ -473,6 +474,7 @@ public class PlusMove : MonoBehaviour
 		moveBreathX = 0.002f;
 		moveBreathY = 0.03f;
 		moveBreathSpeed = 5.0f;
+		moveBreathEnd = 8.1f;
 
 	}
 
@@ -493,6 +495,7 @@ public class PlusMove : MonoBehaviour
 		moveBreathX = 0.02f;
 		moveBreathY = 0.15f;
 		moveBreathSpeed = 5.0f;
+		moveBreathEnd = 8.1f;
 
 	}
 
@@ -508,8 +511,7 @@ public class PlusMove : MonoBehaviour
 		moveBreathX = 0.02f;
 		moveBreathY = 0.15f;
 		moveBreathSpeed = 5.0f;
-		// This longer end value is stored in the field and is not restored by the other init
-		// methods, so it stays in effect afterwards.
+		// A longer end value; the other touch inits set it back.
 		moveBreathEnd = 80.0f;
 
 	}

@@ -30,7 +30,7 @@ public class PlusMoveWide : MonoBehaviour
 		tmpWide += speed;
 
 		//終わるポイントを越えていたのなら、気持ち調整
-		if (tmpWide >= endWide)
+		if ((speed >= 0) ? tmpWide >= endWide : tmpWide <= endWide)
 		{
 			tmpWide = endWide;
 		}

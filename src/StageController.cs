@@ -178,6 +178,14 @@ public class StageController : MonoBehaviour
 		SingletonMonoBehaviour<MemoryManager>.Instance.mmDebugStr=str;
 		int i=0;
 		
+		// On the first frame of a phase all wave objects from the previous phase are destroyed
+		// with their parent and a fresh parent is made, before the rows for sinkou 0 spawn.
+		if(sinkou==0){
+			Object.Destroy(goWaveParent);
+			goWaveParent=new GameObject();
+			goWaveParent.name="goWaveParent";
+		}
+		
 		// Only rows whose first column parses as an integer are phase rows; the title row and
 		// blank or comment rows are skipped. GetUpperBound(0) is the last index, so the final row
 		// is never visited.
@@ -188,15 +196,6 @@ public class StageController : MonoBehaviour
 				readCsvEnemyExec(i);
 			}
 		}
-		// On the first frame of a phase all wave objects from the previous phase are destroyed
-		// with their parent and a fresh parent is made. This runs after the rows for sinkou 0 have
-		// spawned, so waves listed at Sinkou 0 are destroyed at once.
-		if(sinkou==0){
-			Object.Destroy(goWaveParent);
-			goWaveParent=new GameObject();
-			goWaveParent.name="goWaveParent";
-		}
-		
 		// sinkou counts frames since the current stage/fase/loop combination began; a row fires
 		// only on the frame whose Sinkou equals this count, so each row spawns once per phase
 		// entry unless sinkou is reset elsewhere.

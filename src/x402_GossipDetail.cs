@@ -237,7 +237,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 			SingletonMonoBehaviour <AudioManager>.Instance.StopBGM ();
 			SingletonMonoBehaviour <FadeManager>.Instance.LoadLevel("511_InterviewDemo","black",0.2f);
 
-		}else{
+		}else if(!pushFlag){
 			// Not enough capital: the portrait changes to the shocked face and a refusal line
 			// plays. Other voices are stopped first so they do not overlap.
 			GameObject maribel = GameObject.Find ("goMaribel");

@@ -8,6 +8,9 @@ public class BootTests : Boot
 	public void BootChecksTheExpansionFilesAndOpensTheLobby()
 	{
 		Start();
+		// the lobby waits for the main expansion file that FetchOBB downloads
+		Frames( 30 );
+		Assert.Equal( "001_General", Scene );
 		WaitFor( "101_Lobby" );
 		Assert.Contains( "Log: 04 GetExpansionFilePath", Host.Log );
 		Assert.Contains( "Log: GooglePlayDownloader: FetchOBB main.obb", Host.Log );

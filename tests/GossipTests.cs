@@ -254,8 +254,13 @@ public class GossipTests : Boot
 		Board();
 		TapObject( "goMessageBord" );
 		Assert.Equal( "Thank you!", Text( "goAdvText" ) );
+		// a tap during the wait does not move the script on
+		TapObject( "goMessageBord" );
+		Assert.Equal( "Thank you!", Text( "goAdvText" ) );
 		Frames( 40 );
 		Assert.Equal( "Tell me more next time.", Text( "goAdvText" ) );
+		Frames( 40 );
+		Assert.Equal( "601_InterviewOnAir", Scene );
 	}
 
 	[Fact]
