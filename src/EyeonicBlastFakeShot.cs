@@ -93,7 +93,7 @@ public class EyeonicBlastFakeShot : MonoBehaviour
         gameObject.GetComponent<CircleCollider2D>().radius = 0.5f;
         gameObject.GetComponent<CircleCollider2D>().isTrigger = true;
 
-        gameObject.AddComponent<AlphaFade>().Init(0.4f, 0.4f, 0.00f, AlphaFade.PLAY_STYLE.Once);
+        gameObject.GetComponent<AlphaFade>().Init(0.4f, 0.4f, 0.00f, AlphaFade.PLAY_STYLE.Once);
 
 
         // Degrees are converted to radians here for Cos and Sin in move. 90 points straight up.
