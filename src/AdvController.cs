@@ -221,7 +221,7 @@ public class AdvController : MonoBehaviour {
 		GameObject goNameBase = new GameObject{ name = "goNameBase"};
         goNameBase.AddComponent<Scenarior>().initScenarior(
 			"goName",
-			(int)d.f.AJAST(ADV_BASE_FONT_SIZE),
+			(int)ScreenSize.AJAST(ADV_BASE_FONT_SIZE),
 			new Color(0.6f,1.0f,0.6f),
 			new Color(0.4f, 0.4f, 1.0f),
 			2.0f,
@@ -234,7 +234,7 @@ public class AdvController : MonoBehaviour {
 		GameObject goTextBase = new GameObject{ name = "goTextBase"};
 		goTextBase.AddComponent<Scenarior>().initScenarior(
 			"goText",
-			(int)d.f.AJAST(48),//ADV_BASE_FONT_SIZE*2
+			(int)ScreenSize.AJAST(48),//ADV_BASE_FONT_SIZE*2
 			Color.white,
 			new Color(0.4f,0.4f,0.4f),
 			2.0f,
@@ -252,7 +252,7 @@ public class AdvController : MonoBehaviour {
 		goLogButton = new GameObject();
 		goLogButton.AddComponent<LogButton>().init();
 
-		CanvasText.initText("goAdvText",Color.white,(int)d.f.AJAST(48),new Vector2(0.5f,1.9f),new Vector2(0.88f,0.3f),TextAnchor.UpperLeft);
+		CanvasText.initText("goAdvText",Color.white,(int)ScreenSize.AJAST(48),new Vector2(0.5f,1.9f),new Vector2(0.88f,0.3f),TextAnchor.UpperLeft);
 
 
 		//---CSV先頭行を呼び出す
@@ -607,10 +607,10 @@ public class AdvController : MonoBehaviour {
 
 
 		if( strImgName==string.Empty ) {
-		 	goNameBase.GetComponent<Scenarior>().changeText( "goName",(int)d.f.AJAST(ADV_BASE_FONT_SIZE*ADV_FONT_SIZE_AJAST),string.Empty );
+		 	goNameBase.GetComponent<Scenarior>().changeText( "goName",(int)ScreenSize.AJAST(ADV_BASE_FONT_SIZE*ADV_FONT_SIZE_AJAST),string.Empty );
 		} else {
 			// ‡ in a name is shown as a line break, while in the spoken text it is removed.
-			goNameBase.GetComponent<Scenarior>().changeText( "goName",(int)d.f.AJAST(ADV_BASE_FONT_SIZE*ADV_FONT_SIZE_AJAST),strImgName.Replace("‡","\n") );
+			goNameBase.GetComponent<Scenarior>().changeText( "goName",(int)ScreenSize.AJAST(ADV_BASE_FONT_SIZE*ADV_FONT_SIZE_AJAST),strImgName.Replace("‡","\n") );
 		}
 	}
 
@@ -627,7 +627,7 @@ public class AdvController : MonoBehaviour {
 		}
 		//文字サイズ
 		int intFontSize;
-		// The size cell is scaled by ADV_FONT_SIZE_AJAST before d.f.AJAST; an empty cell
+		// The size cell is scaled by ADV_FONT_SIZE_AJAST before ScreenSize.AJAST; an empty cell
 		// gives 24 x 1.4 = 33.6, passed as 33.
 		if( csvTbl[row,CSV_TEXT_FONT_SIZE]==string.Empty ) {
 			intFontSize = ADV_BASE_FONT_SIZE;
@@ -659,7 +659,7 @@ public class AdvController : MonoBehaviour {
 			// 〓 marks a line break in the script text.
 			strImgName = strImgName.Replace("〓","\n");
 
-			goText.GetComponent<Text>().fontSize=(int)d.f.AJAST(intFontSize*ADV_FONT_SIZE_AJAST);
+			goText.GetComponent<Text>().fontSize=(int)ScreenSize.AJAST(intFontSize*ADV_FONT_SIZE_AJAST);
 			goText.GetComponent<HyphenationJpn>().GetText(strImgName);
 
 			//ログに保存

@@ -199,7 +199,7 @@ public class GM : MonoBehaviour {
 		GameObject goScore = new GameObject ();
 		goScore.name = "goScore";
 		goScore.AddComponent (typeof(Fonter));
-		goScore.GetComponent<Fonter> ().initFonter (d.f.AJAST(50), 
+		goScore.GetComponent<Fonter> ().initFonter (ScreenSize.AJAST(50), 
 			Color.yellow,
 			new Color(0f,0.4f,0f),
 			"Images/Common/panel_nonColor",

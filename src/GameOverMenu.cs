@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using d;
 
 
 /// <summary>
@@ -263,24 +262,24 @@ public class GameOverMenu : MonoBehaviour {
         var goScore = new GameObject();
         // Label and number share the y position: the label is right-anchored at x 370 and the
         // number left-anchored at 380, so they meet at the 10-unit gap.
-        goScore.AddComponent<Fonter>().initFonter( f.AJAST(30), Color.white, new Color(0, 0.5f, 0.5f), 
+        goScore.AddComponent<Fonter>().initFonter( ScreenSize.AJAST(30), Color.white, new Color(0, 0.5f, 0.5f), 
                                                  "Images/Common/panel_nonColor", 370, 590, 0, 0, 2, 2, TextAnchor.MiddleRight, 2);
         goScore.GetComponent<Fonter>().setText( SingletonMonoBehaviour<DataManager>.Instance.getSysText(1004) );
         goScore.transform.parent = this.gameObject.transform;
         var goScoreNumber = new GameObject();
-        goScoreNumber.AddComponent<Fonter>().initFonter( f.AJAST(40), Color.white, new Color(0, 0.5f, 0.5f), 
+        goScoreNumber.AddComponent<Fonter>().initFonter( ScreenSize.AJAST(40), Color.white, new Color(0, 0.5f, 0.5f), 
                                                        "Images/Common/panel_nonColor", 380, 590, 0, 0, 2, 2, TextAnchor.MiddleLeft, 2);
         goScoreNumber.GetComponent<Fonter>().setText( SingletonMonoBehaviour<DataManager>.Instance.pdScore.ToString() );
         goScoreNumber.transform.parent = this.gameObject.transform;
 
         //吹きだし　ハイスコアー
         var goHScore = new GameObject();
-        goHScore.AddComponent<Fonter>().initFonter( f.AJAST(30), Color.white, new Color(0.5f, 0.5f, 0), 
+        goHScore.AddComponent<Fonter>().initFonter( ScreenSize.AJAST(30), Color.white, new Color(0.5f, 0.5f, 0), 
                                                   "Images/Common/panel_nonColor", 370, 540, 0, 0, 2, 2, TextAnchor.MiddleRight, 2);
         goHScore.GetComponent<Fonter>().setText( SingletonMonoBehaviour<DataManager>.Instance.getSysText(1001) );
         goHScore.transform.parent = this.gameObject.transform;
         var goHScoreNumber = new GameObject();
-        goHScoreNumber.AddComponent<Fonter>().initFonter( f.AJAST(40), Color.white, new Color(0.5f, 0.5f, 0), 
+        goHScoreNumber.AddComponent<Fonter>().initFonter( ScreenSize.AJAST(40), Color.white, new Color(0.5f, 0.5f, 0), 
                                                         "Images/Common/panel_nonColor", 380, 540, 0, 0, 2, 2, TextAnchor.MiddleLeft, 2);
         goHScoreNumber.GetComponent<Fonter>().setText( SingletonMonoBehaviour<SaveManager>.Instance.loadInt("HeighestSale").ToString() );
         goHScoreNumber.transform.parent = this.gameObject.transform;
@@ -288,7 +287,7 @@ public class GameOverMenu : MonoBehaviour {
         //マリベルリアクション吹き出し
         var changeWord = SingletonMonoBehaviour<DataManager>.Instance.getSysTextDefaultString( int.Parse(pArray[i, TEXT]) );
         changeWord = changeWord.Replace( "‡", string.Empty); //句点を除去
-        CanvasText.initText("goGossipText", Color.white, f.AJAST(30), new Vector2(0.49f,1.65f), new Vector2(0.9f,0.1f), TextAnchor.MiddleLeft);
+        CanvasText.initText("goGossipText", Color.white, ScreenSize.AJAST(30), new Vector2(0.49f,1.65f), new Vector2(0.9f,0.1f), TextAnchor.MiddleLeft);
         // Finds the text by name right after creating it, so the name here must match the one
         // passed to initText.
         GameObject.Find("goGossipText").GetComponent<HyphenationJpn>().GetText(changeWord);

@@ -31,13 +31,13 @@ public class GuiStyleManager : SingletonMonoBehaviour<GuiStyleManager> {
 	}
 	private void SetInfoBlack(){
 		gsInfoBlack = new GUIStyle ();
-		gsInfoBlack.fontSize = d.f.AJAST(FONT_SIZE_INFO);
+		gsInfoBlack.fontSize = ScreenSize.AJAST(FONT_SIZE_INFO);
 		gsInfoBlack.normal.background = Resources.Load<Texture2D> (backGroundImage_black_a50);
 		gsInfoBlack.normal.textColor = Color.black;
 	}
 	private void SetInfoBlue(){
 		gsInfoBlue = new GUIStyle ();
-		gsInfoBlue.fontSize = d.f.AJAST(FONT_SIZE_INFO);
+		gsInfoBlue.fontSize = ScreenSize.AJAST(FONT_SIZE_INFO);
 		gsInfoBlue.normal.background = Resources.Load<Texture2D> (backGroundImage_black_a50);
 		gsInfoBlue.normal.textColor = Color.blue;
 	}
@@ -46,7 +46,7 @@ public class GuiStyleManager : SingletonMonoBehaviour<GuiStyleManager> {
 	/// </summary>
 	private void SetInfoWhite(){
 		gsInfoWhite = new GUIStyle ();
-		gsInfoWhite.fontSize = d.f.AJAST(FONT_SIZE_INFO);
+		gsInfoWhite.fontSize = ScreenSize.AJAST(FONT_SIZE_INFO);
 		gsInfoWhite.normal.background = Resources.Load<Texture2D> (backGroundImage_black_a75);
 		gsInfoWhite.normal.textColor = Color.yellow;
 		gsInfoWhite.normal.textColor = Color.white;
@@ -55,7 +55,7 @@ public class GuiStyleManager : SingletonMonoBehaviour<GuiStyleManager> {
 	//フォントサイズ・フォントカラーを呼び出し時に設定
 	public void SetInfoCustom(int fontsize, Color fontcolor){
 		gsInfoCustom = new GUIStyle ();
-		gsInfoCustom.fontSize = d.f.AJAST(fontsize);
+		gsInfoCustom.fontSize = ScreenSize.AJAST(fontsize);
 		gsInfoCustom.normal.background = Resources.Load<Texture2D> (backGroundImage_black_a50);
 		gsInfoCustom.normal.textColor = fontcolor;
 	}

@@ -99,7 +99,7 @@ public class LogButton : MonoBehaviour {
 		// background, present means destroy both.
 		if(GameObject.Find(LOG_TEXT) == null){
 			// ログ本文の生成
-			CanvasText.initText(LOG_TEXT, Color.white, (int)d.f.AJAST(36f), new Vector2(0.5f, 0.5f), new Vector2(0.88f, 0.4f), TextAnchor.LowerLeft);
+			CanvasText.initText(LOG_TEXT, Color.white, (int)ScreenSize.AJAST(36f), new Vector2(0.5f, 0.5f), new Vector2(0.88f, 0.4f), TextAnchor.LowerLeft);
 			// The size 36 matches ADV_BASE_FONT_SIZE × ADV_LOG_FONT_SIZE_AJAST (24 × 1.5). The
 			// text is then found by LOG_TEXT, the same name passed to initText.
 			GameObject.Find(LOG_TEXT).GetComponent<HyphenationJpn>().GetText(getLog());

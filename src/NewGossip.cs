@@ -72,7 +72,7 @@ public class NewGossip : MonoBehaviour
         goMessageObject.name = "goMessageObject";
         goMessageObject.AddComponent(typeof(Fonter));
         goMessageObject.GetComponent<Fonter>().initFonter(
-                    d.f.AJAST(30),
+                    ScreenSize.AJAST(30),
                     Color.white,
                     Color.green,
                     "Images/Common/panel_nonColor",
@@ -91,7 +91,7 @@ public class NewGossip : MonoBehaviour
         goMessageTitle.name = "goMessageTitle";
         goMessageTitle.AddComponent(typeof(Fonter));
         goMessageTitle.GetComponent<Fonter>().initFonter(
-                    d.f.AJAST(24),
+                    ScreenSize.AJAST(24),
                     Color.white,
                     Color.green,
                     "Images/Common/panel_nonColor",

@@ -14,7 +14,7 @@ public class ObbLoader : MonoBehaviour {
     {
         // Must run before any logOutputer call, which finds goLoaderText by name.
         CanvasText.initText("goLoaderText", Color.white,
-            d.f.AJAST(20),
+            ScreenSize.AJAST(20),
             new Vector2(0.5f,1.2f), new Vector2(0.88f,0.3f),
             TextAnchor.LowerLeft);
 

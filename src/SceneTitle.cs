@@ -36,7 +36,7 @@ public class SceneTitle : MonoBehaviour
 	"goOptionTitle",
 			imgPath,
 		new Vector3(0.0f, 4.3f, 0.0f),
-			new Vector3(d.f.AJAST(10f), 0.5f, 0.0f),
+			new Vector3(ScreenSize.AJAST(10f), 0.5f, 0.0f),
 		"Info",
 			4);
 

@@ -166,7 +166,7 @@ public class StageController : MonoBehaviour
 		goDispStage= new GameObject();
 		goDispStage.name="goDispStage";
 		goDispStage.AddComponent(typeof(Fonter));
-		goDispStage.GetComponent<Fonter>().initFonter(d.f.AJAST(26), Color.yellow, new Color(0,0.4f,0), "Images/Common/panel_nonColor", d.f.AJAST(50), 80, 0, 0, 2, 2, TextAnchor.MiddleLeft, 2);
+		goDispStage.GetComponent<Fonter>().initFonter(ScreenSize.AJAST(26), Color.yellow, new Color(0,0.4f,0), "Images/Common/panel_nonColor", ScreenSize.AJAST(50), 80, 0, 0, 2, 2, TextAnchor.MiddleLeft, 2);
 		goDispStage.GetComponent<Fonter>().setText(loop+" - "+stage);
 
 		rGM=GameObject.Find("goGM").GetComponent<GM>();
@@ -317,7 +317,7 @@ public class StageController : MonoBehaviour
 		int iSec=int.Parse(SingletonMonoBehaviour<CsvManager>.Instance.arraySerchStrkeyIndex(csvStageController,StageController.C_TITLE_ROW,i,StageController.C_OPT1));
 		GameObject goTemp=GameObject.Find("goCharactorText");
 		if(GameObject.Find("goCharactorText")==null){
-			CanvasText.initText("goCharactorText",Color.white,d.f.AJAST(32),new Vector2(0.5f,-0.05f),new Vector2(0.8f,0.3f),TextAnchor.MiddleLeft);
+			CanvasText.initText("goCharactorText",Color.white,ScreenSize.AJAST(32),new Vector2(0.5f,-0.05f),new Vector2(0.8f,0.3f),TextAnchor.MiddleLeft);
 			goTemp=GameObject.Find("goCharactorText");
 			goTemp.AddComponent<DestroyTimer>().init(iSec);
 		}

@@ -151,7 +151,7 @@ public class x101_Lobby : MonoBehaviour {
         try
         {
            // Height is 65% of the screen in pixels; the other margins are AJAST(0).
-           SingletonMonoBehaviour<WebViewManager>.Instance.ShowBrows(false, DataManager.Instance.getSysText(9302), d.f.AJAST(0), d.f.AJAST(0), d.f.AJAST(0), (int)(Screen.height * 0.65f));
+           SingletonMonoBehaviour<WebViewManager>.Instance.ShowBrows(false, DataManager.Instance.getSysText(9302), ScreenSize.AJAST(0), ScreenSize.AJAST(0), ScreenSize.AJAST(0), (int)(Screen.height * 0.65f));
         }catch{}
 
         DataManager.Instance.newsWindowFlag = true;
@@ -181,7 +181,7 @@ public class x101_Lobby : MonoBehaviour {
         buttonPanelNewsBg.initPanel("goButtonNewsBg", "Images/obj_q6window", new Vector3(0f, 0f, 0f), new Vector3(1.55f, 2f, 0f), "Info", 9998);
                 
         try {     
-            SingletonMonoBehaviour<WebViewManager>.Instance.ShowBrows(false, DataManager.Instance.getSysText(9302), d.f.AJAST(100), d.f.AJAST(240), d.f.AJAST(100), d.f.AJAST(240));
+            SingletonMonoBehaviour<WebViewManager>.Instance.ShowBrows(false, DataManager.Instance.getSysText(9302), ScreenSize.AJAST(100), ScreenSize.AJAST(240), ScreenSize.AJAST(100), ScreenSize.AJAST(240));
         }catch{}
 
         DataManager.Instance.newsWindowFlag = true;
@@ -267,12 +267,12 @@ public class x101_Lobby : MonoBehaviour {
 		goHighestSalesText.name = "goHighestSalesText";
 		// Text placement is in a 640-wide pixel layout: label anchored at x 370, value anchored
 		// right at x 620, y at 515 + offsetY (665 for the 150 passed in).
-		goHighestSalesText.AddComponent<Fonter> ().initFonter (d.f.AJAST (30), Color.white, new Color(0.5f, 0.5f, 0), "Images/Common/panel_nonColor", 370f, 515 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerLeft, 2);
+		goHighestSalesText.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (30), Color.white, new Color(0.5f, 0.5f, 0), "Images/Common/panel_nonColor", 370f, 515 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerLeft, 2);
 		goHighestSalesText.GetComponent<Fonter> ().setText (DataManager.Instance.getSysText (1001));
 		
 		GameObject goHighestSalesText2_ = new GameObject();
 		goHighestSalesText2_.name = "goHighestSalesText2";
-		goHighestSalesText2_.AddComponent<Fonter> ().initFonter (d.f.AJAST (40), Color.white, new Color(0.5f, 0.5f, 0), "Images/Common/panel_nonColor", 620f, 515 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerRight, 2);
+		goHighestSalesText2_.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (40), Color.white, new Color(0.5f, 0.5f, 0), "Images/Common/panel_nonColor", 620f, 515 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerRight, 2);
 		goHighestSalesText2_.GetComponent<Fonter> ().setPoint (SaveManager.Instance.loadInt ("HeighestSale"));
 
 	}
@@ -291,12 +291,12 @@ public class x101_Lobby : MonoBehaviour {
 		GameObject goCapitalText = new GameObject();
 		goCapitalText.name = "goCapitalText";
 		// Capital row text is 70 pixels below the sales row (585 vs 515).
-		goCapitalText.AddComponent<Fonter> ().initFonter (d.f.AJAST (26), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 370f, 585 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerLeft, 2);
+		goCapitalText.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (26), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 370f, 585 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerLeft, 2);
 		goCapitalText.GetComponent<Fonter> ().setText (DataManager.Instance.getSysText (1002));
 		
 		GameObject goCapitalText2_ = new GameObject();
 		goCapitalText2_.name = "goCapitalText2";
-		goCapitalText2_.AddComponent<Fonter> ().initFonter (d.f.AJAST (28), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 620f, 585 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerRight, 2);
+		goCapitalText2_.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (28), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 620f, 585 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerRight, 2);
 		goCapitalText2_.GetComponent<Fonter> ().setPoint (SaveManager.Instance.loadInt ("Capital"));
 
 	}

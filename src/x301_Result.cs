@@ -335,7 +335,7 @@ public class x301_Result : MonoBehaviour {
         goMessageObject.name = "goMessageObject";
         goMessageObject.AddComponent(typeof(Fonter));
         goMessageObject.GetComponent<Fonter>().initFonter(
-                    d.f.AJAST(16),
+                    ScreenSize.AJAST(16),
                     Color.white,
                     new Color(0f, 0.5f, 0f),
                     "Images/Common/panel_nonColor",
@@ -355,7 +355,7 @@ public class x301_Result : MonoBehaviour {
         goMessageTitle.name = "goMessageTitle";
         goMessageTitle.AddComponent(typeof(Fonter));
         goMessageTitle.GetComponent<Fonter>().initFonter(
-                    d.f.AJAST(20),
+                    ScreenSize.AJAST(20),
                     Color.white,
                     new Color(0.2f, 0.2f, 0.2f),
                     "Images/Common/panel_nonColor",
@@ -422,7 +422,7 @@ public class x301_Result : MonoBehaviour {
         GameObject goMessageTitle = new GameObject();
         goMessageTitle.name = "goMessageTitle";
         goMessageTitle.AddComponent<Fonter>().initFonter(
-            d.f.AJAST(18),
+            ScreenSize.AJAST(18),
             Color.white,
 			new Color(0.3f, 0.3f, 0.3f),
                                                         "Images/Common/panel_nonColor",
@@ -468,7 +468,7 @@ public class x301_Result : MonoBehaviour {
 		goMessageTitle.name = "goMessageTitle";
 		goMessageTitle.AddComponent(typeof(Fonter));
 		goMessageTitle.GetComponent<Fonter>().initFonter(
-					d.f.AJAST(20),
+					ScreenSize.AJAST(20),
 					Color.white,
 					new Color(0f, 1f, 0f),
 					"Images/Common/panel_nonColor",
@@ -513,7 +513,7 @@ public class x301_Result : MonoBehaviour {
 		goMessageTitle.name = "goMessageTitle";
 		goMessageTitle.AddComponent(typeof(Fonter));
 		goMessageTitle.GetComponent<Fonter>().initFonter(
-					d.f.AJAST(20),
+					ScreenSize.AJAST(20),
 					Color.white,
 					new Color(0f, 1f, 0f),
 					"Images/Common/panel_nonColor",
@@ -579,7 +579,7 @@ public class x301_Result : MonoBehaviour {
 		goMessageObject.name = "goMessageObject";
 		goMessageObject.AddComponent (typeof(Fonter));
 		goMessageObject.GetComponent<Fonter> ().initFonter (
-            d.f.AJAST(16),
+            ScreenSize.AJAST(16),
 			Color.white, 
 			Color.black,
 			"Images/Common/panel_nonColor",

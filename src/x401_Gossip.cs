@@ -33,7 +33,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		SingletonMonoBehaviour<BgManagerMaterial>.Instance.setBgImage("mbg_fansy_x4_NPOT", 0.2f, 0f, 12f, 12f);
 
 		GameObject sceneTitle = new GameObject();
-		sceneTitle.AddComponent<SceneTitle>().initSceneTitle("Images/Common/grad_green", d.f.AJAST(36), Color.yellow, new Color(0, 0.7f, 0), SingletonMonoBehaviour<DataManager>.Instance.getSysText(2002));
+		sceneTitle.AddComponent<SceneTitle>().initSceneTitle("Images/Common/grad_green", ScreenSize.AJAST(36), Color.yellow, new Color(0, 0.7f, 0), SingletonMonoBehaviour<DataManager>.Instance.getSysText(2002));
 
 		GameObject panel = new GameObject();
 		panel.AddComponent<ButtonPanel>().initPanel("goMaribel","Images/Face/face_maribel_07_akire",new Vector3(-2.4f,3.1f,0),new Vector3(0.85f,0.85f,0),"Info",5);
@@ -43,7 +43,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		gossip.AddComponent<Logos>().initSlideIn("goSlideIn","Images/Common/grad_yellow",new Vector3(6.5f,3.1f,0),new Vector3(1.3f,6f,0),"BackGround",2,0,0,0,90,-1,60);	
 
 		GameObject scenario = new GameObject();
-		scenario.AddComponent<Scenarior>().initScenarior("goMaribelComment", d.f.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2, 1.2f, 175, 202, SingletonMonoBehaviour<DataManager>.Instance.getSysText( 2001));
+		scenario.AddComponent<Scenarior>().initScenarior("goMaribelComment", ScreenSize.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2, 1.2f, 175, 202, SingletonMonoBehaviour<DataManager>.Instance.getSysText( 2001));
 
 
         GameObject grad_yellow2 = new GameObject();
@@ -51,7 +51,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
         string comment2;
         comment2 = SingletonMonoBehaviour<DataManager>.Instance.getSysText(1101) + "\n" + SingletonMonoBehaviour<DataManager>.Instance.getSysText(1102) +" +" + SingletonMonoBehaviour<DataManager>.Instance.getGrowth() +" "+ SingletonMonoBehaviour<DataManager>.Instance.getSysText(1103);
         GameObject scenario2 = new GameObject();
-        scenario2.AddComponent<Scenarior>().initScenarior("goInterviewEffectComment", d.f.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2, 1.2f, 150, 1030, comment2);
+        scenario2.AddComponent<Scenarior>().initScenarior("goInterviewEffectComment", ScreenSize.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2, 1.2f, 150, 1030, comment2);
 
 
         GameObject lodge = new GameObject();

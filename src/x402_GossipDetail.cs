@@ -99,7 +99,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		panel.AddComponent<ButtonPanel>().initPanel("goGossipTitleBg","Images/Common/grad_blue",new Vector3(0,4.4f,0),new Vector3(17.74f * (Screen.width / 640f),0.6f,0),"Info",4);
 
 		GameObject scenario = new GameObject();
-		scenario.AddComponent<Scenarior>().initScenarior("goGossipTitleText", d.f.AJAST(FONT_SIZE), Color.white, new Color(0.3f, 0.3f, 0.3f), 2, 1.2f, 60, 110, SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), IAX).Replace ("‡", "\n"));
+		scenario.AddComponent<Scenarior>().initScenarior("goGossipTitleText", ScreenSize.AJAST(FONT_SIZE), Color.white, new Color(0.3f, 0.3f, 0.3f), 2, 1.2f, 60, 110, SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), IAX).Replace ("‡", "\n"));
 	}
 
 	//インタビュー
@@ -114,7 +114,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
         GameObject grad_yellow = new GameObject();
         grad_yellow.AddComponent<ButtonPanel>().initPanel("goCapital", "Images/Common/panel_black_a25", new Vector3(0, 2.0f, 0), new Vector3(170f, 38, 0), "Info", 4);//黒色の背景
 
-		CanvasText.initText("goGossipText", Color.white, d.f.AJAST(FONT_SIZE), new Vector2(0.5f, -0.08f), new Vector2(0.9f, 0.3f),TextAnchor.MiddleLeft);
+		CanvasText.initText("goGossipText", Color.white, ScreenSize.AJAST(FONT_SIZE), new Vector2(0.5f, -0.08f), new Vector2(0.9f, 0.3f),TextAnchor.MiddleLeft);
         string installTextString = SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), IAX);
         // The ‡ markers are removed here, while the title turns them into line breaks;
         // HyphenationJpn does the wrapping for this body text.
@@ -160,7 +160,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		GameObject panel = new GameObject();
 		panel.AddComponent<Logos>().initSlideIn("goSlideIn","Images/Common/grad_yellow",new Vector3(6.5f,-1.6f,0),new Vector3(3.1f,6f,0),"BackGround",2,0,0,0,90,-1,60);	
 
-		CanvasText.initText("goMaribelTalk", Color.white, d.f.AJAST(FONT_SIZE), new Vector2(0.25f, 1.035f), new Vector2(0.65f, 0.27f),TextAnchor.MiddleLeft);
+		CanvasText.initText("goMaribelTalk", Color.white, ScreenSize.AJAST(FONT_SIZE), new Vector2(0.25f, 1.035f), new Vector2(0.65f, 0.27f),TextAnchor.MiddleLeft);
 		GameObject.Find("goMaribelTalk").GetComponent<HyphenationJpn>().GetText (SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), IAX).Replace ("‡", string.Empty));
 	}
 
@@ -171,13 +171,13 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 
 		GameObject scenario = new GameObject();
 		scenario.name = "goCapitalText";
-		scenario.AddComponent<Fonter>().initFonter(d.f.AJAST(28), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 370, 1100, 0f, 0f, 2, 1, TextAnchor.LowerLeft,2);
+		scenario.AddComponent<Fonter>().initFonter(ScreenSize.AJAST(28), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 370, 1100, 0f, 0f, 2, 1, TextAnchor.LowerLeft,2);
 		scenario.GetComponent<Fonter>().setText (SingletonMonoBehaviour <DataManager>.Instance.getSysText(1002));
 
 
 		GameObject capitalCount = new GameObject();
 		capitalCount.name = "goCapitalText2";
-		capitalCount.AddComponent<Fonter>().initFonter(d.f.AJAST(34), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 620, 1100, 0f, 0f, 2, 1, TextAnchor.LowerRight,2);
+		capitalCount.AddComponent<Fonter>().initFonter(ScreenSize.AJAST(34), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 620, 1100, 0f, 0f, 2, 1, TextAnchor.LowerRight,2);
 		capitalCount.GetComponent<Fonter>().setPoint (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("Capital"));
 
 	}
@@ -214,7 +214,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 
 		GameObject capitalCount = new GameObject();
 		capitalCount.name = "goCapitalText2";
-		capitalCount.AddComponent<Fonter>().initFonter(d.f.AJAST(34), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 620, 1000, 0f, 0f, 2, 1, TextAnchor.LowerRight,2);
+		capitalCount.AddComponent<Fonter>().initFonter(ScreenSize.AJAST(34), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 620, 1000, 0f, 0f, 2, 1, TextAnchor.LowerRight,2);
 		if (priceInterview == 0) {
 			capitalCount.GetComponent<Fonter> ().setText ("Done");
 		} else {

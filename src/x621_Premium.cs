@@ -50,7 +50,7 @@ public class x621_Premium : MonoBehaviour {
 		goAD.AddComponent<PlusMove>().initBreath(2);//初期値0.005fから2倍増し0.01fへ
 
 		// The text object is then looked up by the name goPremiumText, so both names must match.
-		CanvasText.initText("goPremiumText", Color.white, (int)d.f.AJAST(FONT_SIZE), new Vector2(0.5f, -0.15f), new Vector2(0.88f, 0.4f), TextAnchor.UpperLeft);
+		CanvasText.initText("goPremiumText", Color.white, (int)ScreenSize.AJAST(FONT_SIZE), new Vector2(0.5f, -0.15f), new Vector2(0.88f, 0.4f), TextAnchor.UpperLeft);
 		// Sys text 9301 marks line breaks with 〓, which are turned into newlines here.
 		GameObject.Find("goPremiumText").GetComponent<Text>().text = SingletonMonoBehaviour<DataManager>.Instance.getSysText(9301).Replace("〓", "\n");
 		GameObject.Find("goPremiumText").GetComponent<Outline>().effectColor = new Color(0f, 0f, 0f);

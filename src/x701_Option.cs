@@ -24,7 +24,7 @@ public class x701_Option : MonoBehaviour {
 
 		// シーンタイトルの表示
 		GameObject goST = new GameObject();
-		goST.AddComponent<SceneTitle>().initSceneTitle("Images/Common/grad_green", (int)d.f.AJAST(36), Color.yellow, new Color(0f, 0.7f, 0f), SingletonMonoBehaviour<DataManager>.Instance.getSysText(4002));
+		goST.AddComponent<SceneTitle>().initSceneTitle("Images/Common/grad_green", (int)ScreenSize.AJAST(36), Color.yellow, new Color(0f, 0.7f, 0f), SingletonMonoBehaviour<DataManager>.Instance.getSysText(4002));
 
 		// サウンド系
 		initControllers(-0.7f, -1f);
@@ -128,6 +128,6 @@ public class x701_Option : MonoBehaviour {
 		                                            , 90f, -1f, 60f);
 		// トークオブジェクト
 		GameObject goMaribelTalk = new GameObject();
-		goMaribelTalk.AddComponent<Scenarior>().initScenarior("goMaribelTalk", (int)d.f.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2f, 1.2f, 220f, 775f, SingletonMonoBehaviour<DataManager>.Instance.getSysText(4001));
+		goMaribelTalk.AddComponent<Scenarior>().initScenarior("goMaribelTalk", (int)ScreenSize.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2f, 1.2f, 220f, 775f, SingletonMonoBehaviour<DataManager>.Instance.getSysText(4001));
 	}
 }

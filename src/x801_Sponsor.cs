@@ -109,7 +109,7 @@ public class x801_Sponsor : MonoBehaviour {
         }
         goBuildDate.name = "goBuildDate";
         goBuildDate.AddComponent(typeof(Fonter));
-        goBuildDate.GetComponent<Fonter>().initFonter(d.f.AJAST(16), Color.gray, Color.white, "Images/Common/panel_nonColor", 600f, 1080f, 0f, 0f, 1f, 1f, TextAnchor.MiddleRight, 2);
+        goBuildDate.GetComponent<Fonter>().initFonter(ScreenSize.AJAST(16), Color.gray, Color.white, "Images/Common/panel_nonColor", 600f, 1080f, 0f, 0f, 1f, 1f, TextAnchor.MiddleRight, 2);
         // The label shows system text 5003, then "5.00", then the build date on a second line.
         goBuildDate.GetComponent<Fonter>().setText(SingletonMonoBehaviour<DataManager>.Instance.getSysText(5003) + "5.00\n" + buildDate);
 
@@ -158,7 +158,7 @@ public class x801_Sponsor : MonoBehaviour {
 	private void staffRollMaker(){
 
 		//スタッフロール用style設定
-		style.fontSize = d.f.AJAST(18);		//文字サイズ
+		style.fontSize = ScreenSize.AJAST(18);		//文字サイズ
 		style.alignment = TextAnchor.UpperLeft;	//位置基準
 
 		style.normal.textColor = new Color(0.3f, 0.3f, 0.3f);
@@ -232,7 +232,7 @@ public class x801_Sponsor : MonoBehaviour {
 						// Example: the third valid row with AJAST(30) returning 30 gives 20 + 2*30
 						// = 80, then 70 after the next line. Scaling by 1136/Screen.height gives
 						// 140 on a 568-pixel screen.
-						float vert = 20 + ((linesValid-1) * d.f.AJAST(30));
+						float vert = 20 + ((linesValid-1) * ScreenSize.AJAST(30));
 
 						vert -= 10;	//テキスト上YオフセットpixcelからY座標%への変換を厳密に行っていないので目視での補正
 
