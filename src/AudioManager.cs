@@ -352,7 +352,7 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
     /// <param name="resourcePath"></param>
     private void AudioResourceAdd(ref Dictionary<string, AudioClip> Dict, string resourceName, string resourcePath)
     {
-        OtherManager.Instance.RLEC(resourcePath);
+        OtherManager.Instance.resourceLoadCheck(resourcePath);
         // The result is cached even when the load returns null, so a bad path is never retried
         // until the caches are cleared.
         Dict.Add(resourceName, Resources.Load(resourcePath) as AudioClip);

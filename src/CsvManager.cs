@@ -7,7 +7,7 @@ public class CsvManager : SingletonMonoBehaviour<CsvManager> {
 	/// are filled with "". The empty line after the final line break stays as the last row.
 	/// </summary>
 	public string[,] getCsv2Array(string path) {
-		SingletonMonoBehaviour<OtherManager>.Instance.RLEC(path);
+		SingletonMonoBehaviour<OtherManager>.Instance.resourceLoadCheck(path);
 		TextAsset csv = Resources.Load(path) as TextAsset;
 		string[] lines = csv.text.Replace("\r", string.Empty).Split('\n');
 
@@ -47,7 +47,7 @@ public class CsvManager : SingletonMonoBehaviour<CsvManager> {
 	}
 
 	//IDの行（列0）の値
-	public string AIAX(string[,] table, string idText, int column) {
+	public string Id2Value(string[,] table, string idText, int column) {
 		return table[Id2Row(table, 0, idText), column];
 	}
 }

@@ -45,7 +45,7 @@ public class DataManager : SingletonMonoBehaviour<DataManager> {
 		if (csvSysText == null) {
 			csvSysText = SingletonMonoBehaviour<CsvManager>.Instance.getCsv2Array("Csv/csv_Utf8/SysText");
 		}
-		return SingletonMonoBehaviour<CsvManager>.Instance.AIAX(csvSysText, id.ToString(), column);
+		return SingletonMonoBehaviour<CsvManager>.Instance.Id2Value(csvSysText, id.ToString(), column);
 	}
 
 	// ショット強化数: InterviewPow flags at 1

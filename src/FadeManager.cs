@@ -40,7 +40,7 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager> {
 	/// running.
 	/// </summary>
 	private void setColorTexture(string strFadeColor) {
-		SingletonMonoBehaviour<OtherManager>.Instance.RLEC("Images/Common/panel_" + strFadeColor);
+		SingletonMonoBehaviour<OtherManager>.Instance.resourceLoadCheck("Images/Common/panel_" + strFadeColor);
 		blackTexture = Resources.Load ("Images/Common/panel_" + strFadeColor, typeof (Texture2D)) as Texture2D;
 	}
 

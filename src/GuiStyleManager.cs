@@ -19,8 +19,8 @@ public class GuiStyleManager : SingletonMonoBehaviour<GuiStyleManager> {
 	
 	// Use this for initialization
 	void Start () {
-		SingletonMonoBehaviour<OtherManager>.Instance.RLEC(backGroundImage_black_a50);
-		SingletonMonoBehaviour<OtherManager>.Instance.RLEC(backGroundImage_black_a75);
+		SingletonMonoBehaviour<OtherManager>.Instance.resourceLoadCheck(backGroundImage_black_a50);
+		SingletonMonoBehaviour<OtherManager>.Instance.resourceLoadCheck(backGroundImage_black_a75);
 		
 		SetInfoBlack();
 		SetInfoBlue();

@@ -4,18 +4,18 @@ public class OtherManager : SingletonMonoBehaviour<OtherManager> {
 
 	//スプライト読込
 	public Sprite SpriteLoader(string path) {
-		RLEC(path);
+		resourceLoadCheck(path);
 		return Resources.Load(path, typeof(Sprite)) as Sprite;
 	}
 
 	//テキスト読込
 	public TextAsset TextAssetLoader(string path) {
-		RLEC(path);
+		resourceLoadCheck(path);
 		return Resources.Load(path) as TextAsset;
 	}
 
-	// Resources Load Error Check: only reports a resource that does not load.
-	public void RLEC(string path) {
+	// Only reports a resource that does not load.
+	public void resourceLoadCheck(string path) {
 		if (Resources.Load(path) == null) {
 			Debug.LogWarning("Resources.Load failed: " + path);
 		}

@@ -277,7 +277,7 @@ public class SideFlicker : MonoBehaviour
 		gameObject.AddComponent(typeof(SpriteRenderer));
 
 		string spriteName = "Images/stg/stg_sideflicker";
-		SingletonMonoBehaviour<OtherManager>.Instance.RLEC(spriteName);
+		SingletonMonoBehaviour<OtherManager>.Instance.resourceLoadCheck(spriteName);
 		gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load(spriteName, typeof(Sprite)) as Sprite;
 		gameObject.transform.position = new Vector3(0, -4.5f, 0);
 		gameObject.transform.localScale = new Vector3(1.0f, 1.0f, 0);

@@ -35,7 +35,7 @@ public class Wall : MonoBehaviour
 		this.gameObject.AddComponent (typeof(Shaker));
 
 		string path = "Images/Common/panel_nonColor";
-		SingletonMonoBehaviour<OtherManager>.Instance.RLEC(path);
+		SingletonMonoBehaviour<OtherManager>.Instance.resourceLoadCheck(path);
 		this.gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load(path, typeof(Sprite)) as Sprite;
 	
 		// The sprite is scaled 64 by 5 but the collider is only 0.1 high, so collisions use a thin

@@ -42,7 +42,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		settMaribelTalk ();
 		// Column 10 holds the interview price. Only rows with a price above 0 show the capital
 		// display and the unlock button.
-		if (int.Parse (SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString (), 10)) > 0) {
+		if (int.Parse (SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString (), 10)) > 0) {
 			scoreSetupC ();
 			requireValue ();
 		}
@@ -72,7 +72,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 	/// </summary>
 	void setInterviewPrice(){
 		//今回の支払い額
-		priceInterview = int.Parse(SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(),10).Replace ("‡", "\n"));
+		priceInterview = int.Parse(SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(),10).Replace ("‡", "\n"));
 
 		//すでに2以上の回数終わらせていたら0
 		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("InterviewNew" + SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString ()) >= 2) {
@@ -84,13 +84,13 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 
 	//インタビュータイトル
 	void settGossipTitle(){
-		int IAX;
+		int textColumn;
 		// Text columns are chosen by device language: Japanese uses 2, 6 and 7; every other
 		// language uses 16, 20 and 21.
 		if (Application.systemLanguage.ToString () == "Japanese") {
-			IAX = 2;
+			textColumn = 2;
 		} else {
-			IAX = 16;
+			textColumn = 16;
 		}
 
 		GameObject panel = new GameObject();
@@ -99,23 +99,23 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		panel.AddComponent<ButtonPanel>().initPanel("goGossipTitleBg","Images/Common/grad_blue",new Vector3(0,4.4f,0),new Vector3(17.74f * (Screen.width / 640f),0.6f,0),"Info",4);
 
 		GameObject scenario = new GameObject();
-		scenario.AddComponent<Scenarior>().initScenarior("goGossipTitleText", ScreenSize.AJAST(FONT_SIZE), Color.white, new Color(0.3f, 0.3f, 0.3f), 2, 1.2f, 60, 110, SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), IAX).Replace ("‡", "\n"));
+		scenario.AddComponent<Scenarior>().initScenarior("goGossipTitleText", ScreenSize.AJAST(FONT_SIZE), Color.white, new Color(0.3f, 0.3f, 0.3f), 2, 1.2f, 60, 110, SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), textColumn).Replace ("‡", "\n"));
 	}
 
 	//インタビュー
 	void settGossip(){
-		int IAX;
+		int textColumn;
 		if (Application.systemLanguage.ToString () == "Japanese") {
-			IAX = 6;
+			textColumn = 6;
 		} else {
-			IAX = 20;
+			textColumn = 20;
 		}
 
         GameObject grad_yellow = new GameObject();
         grad_yellow.AddComponent<ButtonPanel>().initPanel("goCapital", "Images/Common/panel_black_a25", new Vector3(0, 2.0f, 0), new Vector3(170f, 38, 0), "Info", 4);//黒色の背景
 
 		CanvasText.initText("goGossipText", Color.white, ScreenSize.AJAST(FONT_SIZE), new Vector2(0.5f, -0.08f), new Vector2(0.9f, 0.3f),TextAnchor.MiddleLeft);
-        string installTextString = SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), IAX);
+        string installTextString = SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), textColumn);
         // The ‡ markers are removed here, while the title turns them into line breaks;
         // HyphenationJpn does the wrapping for this body text.
         installTextString = installTextString.Replace("‡", string.Empty);
@@ -127,14 +127,14 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 
 	//会話
 	void settMaribelTalk(){
-		int IAX;
+		int textColumn;
 		if (Application.systemLanguage.ToString () == "Japanese") {
-			IAX = 7;
+			textColumn = 7;
 		} else {
-			IAX = 21;
+			textColumn = 21;
 		}
 
-		string chanceIdString = SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(),11);
+		string chanceIdString = SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(),11);
 
 		// An empty column 11 falls back to the default smiling portrait.
 		if (chanceIdString == string.Empty) {
@@ -161,7 +161,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		panel.AddComponent<Logos>().initSlideIn("goSlideIn","Images/Common/grad_yellow",new Vector3(6.5f,-1.6f,0),new Vector3(3.1f,6f,0),"BackGround",2,0,0,0,90,-1,60);	
 
 		CanvasText.initText("goMaribelTalk", Color.white, ScreenSize.AJAST(FONT_SIZE), new Vector2(0.25f, 1.035f), new Vector2(0.65f, 0.27f),TextAnchor.MiddleLeft);
-		GameObject.Find("goMaribelTalk").GetComponent<HyphenationJpn>().GetText (SingletonMonoBehaviour <CsvManager>.Instance.AIAX (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), IAX).Replace ("‡", string.Empty));
+		GameObject.Find("goMaribelTalk").GetComponent<HyphenationJpn>().GetText (SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), textColumn).Replace ("‡", string.Empty));
 	}
 
 	void scoreSetupC(){
