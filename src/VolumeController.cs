@@ -71,7 +71,7 @@ public class VolumeController : MonoBehaviour {
 		// Child names are prefixed with saveKeyStr so several controllers can share a scene.
 		// pushPlus and pushMinus find the value text by that name.
 		goLabel.name = (saveKeyStr + "goLabel");
-		goLabel.AddComponent<Fonter>().initFonter((int)ScreenSize.AJAST(32), Color.white, new Color(0.3f, 0.3f, 0.3f), "Images/Common/panel_nonColor"
+		goLabel.AddComponent<Fonter>().initFonter(ScreenSize.AJAST(32), Color.white, new Color(0.3f, 0.3f, 0.3f), "Images/Common/panel_nonColor"
 		                            , SingletonMonoBehaviour<OtherManager>.Instance.startingPointChanger(1, GameObject.Find(ctrlName).transform.position.x), SingletonMonoBehaviour<OtherManager>.Instance.startingPointChanger(2, GameObject.Find(ctrlName).transform.position.y)
 		                            , 0f, 0f, 2f, 2f, TextAnchor.MiddleRight, 2);	// Fonter
 		goLabel.GetComponent<Fonter>().setText(strLabel);
@@ -93,7 +93,7 @@ public class VolumeController : MonoBehaviour {
 		// コントローラー
 		GameObject goValueCtrl = new GameObject();
 		goValueCtrl.name = (saveKeyStr + "goVolumeValue");
-		goValueCtrl.AddComponent<Fonter>().initFonter((int)ScreenSize.AJAST(45), Color.white, new Color(0.3f, 0.3f, 0.3f), "Images/Common/panel_nonColor"
+		goValueCtrl.AddComponent<Fonter>().initFonter(ScreenSize.AJAST(45), Color.white, new Color(0.3f, 0.3f, 0.3f), "Images/Common/panel_nonColor"
 		                            , SingletonMonoBehaviour<OtherManager>.Instance.startingPointChanger(1, GameObject.Find(ctrlName).transform.position.x) + 175f, SingletonMonoBehaviour<OtherManager>.Instance.startingPointChanger(2, GameObject.Find(ctrlName).transform.position.y)
 		                            , 0f, 0f, 2f, 2f, TextAnchor.MiddleCenter, 2);	// Fonter
 		goValueCtrl.GetComponent<Fonter>().setPoint(outputVal);

@@ -13,9 +13,9 @@ public class x001_General : MonoBehaviour
 
 
 		//置換え
-		GameObject g = new GameObject();
-		// An unnamed object hosts a return button bound to the "101_Lobby" target.
-		g.AddComponent <ReturnButton>().init( "101_Lobby" );
+		GameObject goReturn = new GameObject();
+		// This object hosts a return button bound to the "101_Lobby" target (ReturnButton.init names it "goReturnButton").
+		goReturn.AddComponent <ReturnButton>().init( "101_Lobby" );
 		this.gameObject.AddComponent <ObbLoader>();
 	}
 

@@ -37,23 +37,20 @@ public class x101_Lobby : MonoBehaviour {
         ButtonPanel goLogoButtonPanel = goLogo.AddComponent<ButtonPanel>();
         goLogoButtonPanel.initPanel("goLogo", "Images/logo_Q6", new Vector3(0f, 3.1f, 0f), new Vector3(1f, 1f, 0f), "Charactor", 1);
         PlusMove goLogoPlusMove = goLogo.AddComponent<PlusMove>();
-        goLogoPlusMove.initBreath(2);
+        goLogoPlusMove.initBreath(PlusMove.MOVE_BREATH_NORMAL_BIG);
         goLogo.AddComponent(typeof(LogoTap));
 
-        // The empty-string initialiser is overwritten at once; the lobby hostess always starts
-        // with this one face.
-        string goMaribelFaceStr = string.Empty;
-        goMaribelFaceStr = "Images/Interview/chr_interview_maribel_02_moenikkori";
+        string maribelFacePath = "Images/Interview/chr_interview_maribel_02_moenikkori";
 
         GameObject goMaribel = new GameObject();
         ButtonPanel goMaribelButtonPanel = goMaribel.AddComponent<ButtonPanel>();
         // The last two arguments name the target object and method called on tap, so the object
         // name "goMaribel" has to match.
-        goMaribelButtonPanel.initExecButtonNoSe("goMaribel", goMaribelFaceStr, new Vector3(-1.6f, -5.7f, 0.1f), new Vector3(1.65f, 1.65f, 0f), "Charactor", 2/*Order*/, 0/*HitPadding*/, "goMaribel", "talkMaribel");
+        goMaribelButtonPanel.initExecButtonNoSe("goMaribel", maribelFacePath, new Vector3(-1.6f, -5.7f, 0.1f), new Vector3(1.65f, 1.65f, 0f), "Charactor", 2/*Order*/, 0/*HitPadding*/, "goMaribel", "talkMaribel");
         goMaribelButtonPanel.rappidPermission = true;
         
         PlusMove goMaribelPlusMove = goMaribel.AddComponent<PlusMove>();
-        goMaribelPlusMove.initBreath(2);
+        goMaribelPlusMove.initBreath(PlusMove.MOVE_BREATH_NORMAL_BIG);
         goMaribel.AddComponent(typeof(MaribelTapController));
       
 
@@ -239,7 +236,7 @@ public class x101_Lobby : MonoBehaviour {
 		goGossipButtonPanel.initJumpButton("goGossip", "Images/button_gosip", new Vector3(-2f, offsetY - 2f, 0f), new Vector3(1f, 1f, 0f), "Info", 4, 0, "401_Gossip");
 		// Counts "GossipNew" entries holding "1"; any count above zero makes the Gossip button
 		// bounce to flag unread items.
-		int gossipNew = SaveManager.Instance.saveFlagCount("GossipNew", 1.ToString());
+		int gossipNew = SaveManager.Instance.saveFlagCount("GossipNew", "1");
 		
 		if (gossipNew > 0) {
 			goGossipButton.AddComponent<PlusMove> ().initJump ();
@@ -258,10 +255,10 @@ public class x101_Lobby : MonoBehaviour {
 	private void scoreSetupH (float offsetY)
 	{
 		// 最高売上の生成
-		GameObject goHighestSalesText2 = new GameObject();
+		GameObject goHighestSalesBar = new GameObject();
 		// The y passes through startingPointChanger twice, with modes 2 then 4; its x of 2 sits to
 		// the right of centre.
-		goHighestSalesText2.AddComponent<ButtonPanel>().initPanel("goHighestSales", "Images/Common/grad_yellow", new Vector3(2f, OtherManager.Instance.startingPointChanger(4, OtherManager.Instance.startingPointChanger(2, 0.7f) + offsetY), 0f), new Vector3(3.4f, 0.4f, 0f), "Info", 4);
+		goHighestSalesBar.AddComponent<ButtonPanel>().initPanel("goHighestSales", "Images/Common/grad_yellow", new Vector3(2f, OtherManager.Instance.startingPointChanger(4, OtherManager.Instance.startingPointChanger(2, 0.7f) + offsetY), 0f), new Vector3(3.4f, 0.4f, 0f), "Info", 4);
 		
 		GameObject goHighestSalesText = new GameObject();
 		goHighestSalesText.name = "goHighestSalesText";
@@ -270,10 +267,10 @@ public class x101_Lobby : MonoBehaviour {
 		goHighestSalesText.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (30), Color.white, new Color(0.5f, 0.5f, 0), "Images/Common/panel_nonColor", 370f, 515 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerLeft, 2);
 		goHighestSalesText.GetComponent<Fonter> ().setText (DataManager.Instance.getSysText (1001));
 		
-		GameObject goHighestSalesText2_ = new GameObject();
-		goHighestSalesText2_.name = "goHighestSalesText2";
-		goHighestSalesText2_.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (40), Color.white, new Color(0.5f, 0.5f, 0), "Images/Common/panel_nonColor", 620f, 515 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerRight, 2);
-		goHighestSalesText2_.GetComponent<Fonter> ().setPoint (SaveManager.Instance.loadInt ("HeighestSale"));
+		GameObject goHighestSalesValue = new GameObject();
+		goHighestSalesValue.name = "goHighestSalesText2";
+		goHighestSalesValue.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (40), Color.white, new Color(0.5f, 0.5f, 0), "Images/Common/panel_nonColor", 620f, 515 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerRight, 2);
+		goHighestSalesValue.GetComponent<Fonter> ().setPoint (SaveManager.Instance.loadInt ("HeighestSale"));
 
 	}
 	
@@ -283,10 +280,10 @@ public class x101_Lobby : MonoBehaviour {
 	private void scoreSetupC (float offsetY)
 	{
 		// 預金残高の生成
-		GameObject goCapitalText2 = new GameObject();
+		GameObject goCapitalBar = new GameObject();
 		// Same layout as the highest-sales row, with base 0 instead of 0.7, so the capital bar
 		// sits 0.7 lower before the changer calls.
-		goCapitalText2.AddComponent<ButtonPanel>().initPanel("goCapital", "Images/Common/grad_green", new Vector3(2f, OtherManager.Instance.startingPointChanger(4, OtherManager.Instance.startingPointChanger(2, 0f) + offsetY), 0f), new Vector3(3.4f, 0.4f, 0f), "Info", 4);
+		goCapitalBar.AddComponent<ButtonPanel>().initPanel("goCapital", "Images/Common/grad_green", new Vector3(2f, OtherManager.Instance.startingPointChanger(4, OtherManager.Instance.startingPointChanger(2, 0f) + offsetY), 0f), new Vector3(3.4f, 0.4f, 0f), "Info", 4);
 		
 		GameObject goCapitalText = new GameObject();
 		goCapitalText.name = "goCapitalText";
@@ -294,10 +291,10 @@ public class x101_Lobby : MonoBehaviour {
 		goCapitalText.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (26), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 370f, 585 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerLeft, 2);
 		goCapitalText.GetComponent<Fonter> ().setText (DataManager.Instance.getSysText (1002));
 		
-		GameObject goCapitalText2_ = new GameObject();
-		goCapitalText2_.name = "goCapitalText2";
-		goCapitalText2_.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (28), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 620f, 585 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerRight, 2);
-		goCapitalText2_.GetComponent<Fonter> ().setPoint (SaveManager.Instance.loadInt ("Capital"));
+		GameObject goCapitalValue = new GameObject();
+		goCapitalValue.name = "goCapitalText2";
+		goCapitalValue.AddComponent<Fonter> ().initFonter (ScreenSize.AJAST (28), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 620f, 585 + offsetY, 0f, 0f, 2f, 1f, TextAnchor.LowerRight, 2);
+		goCapitalValue.GetComponent<Fonter> ().setPoint (SaveManager.Instance.loadInt ("Capital"));
 
 	}
 	

@@ -158,22 +158,22 @@ public class x301_Result : MonoBehaviour {
                                                             i);
 
             //全体の8割を超えたら速度調整
-            float peopleNum = SingletonMonoBehaviour<DataManager>.Instance.pdHumansLastIndex * 0.8f;
-            // timeSecond is really a frame count. Each customer waits 2 frames, and past the first
-            // 80 % the wait grows step by step to about 22 frames. With 100 customers, peopleNum
-            // is 80, i = 90 waits 2 + 20 * 10 / 20 = 12 frames, and i = 99 waits 21.
-            float timeSecond = 2;
-            if (peopleNum < i)
+            float slowdownStartIndex = SingletonMonoBehaviour<DataManager>.Instance.pdHumansLastIndex * 0.8f;
+            // Each customer waits 2 frames, and past the first 80 % the wait grows step by step to
+            // about 22 frames. With 100 customers, slowdownStartIndex is 80, i = 90 waits
+            // 2 + 20 * 10 / 20 = 12 frames, and i = 99 waits 21.
+            float waitFrames = 2;
+            if (slowdownStartIndex < i)
             {
                 //係数×(現在の表示人数-8割の人数)÷(合計人数-8割の人数)
-                timeSecond += 20 * (i - peopleNum) / (SingletonMonoBehaviour<DataManager>.Instance.pdHumansLastIndex - peopleNum);
+                waitFrames += 20 * (i - slowdownStartIndex) / (SingletonMonoBehaviour<DataManager>.Instance.pdHumansLastIndex - slowdownStartIndex);
             }
 
             //時間待たないとオブジェクトが出来ない事がある。
-            float fwai = 0;
+            float framesWaited = 0;
 			// This counts up in whole frames, so a fractional wait such as 12.5 takes 13 frames.
-			while (fwai < timeSecond) {
-				fwai++;
+			while (framesWaited < waitFrames) {
+				framesWaited++;
 				yield return 0;
 			}
 		}
@@ -232,11 +232,11 @@ public class x301_Result : MonoBehaviour {
         {
             // The code waits 90 frames after the register sound starts so that the celebration
             // lines up with it.
-            float fwaip = 90;
+            float registerWaitFrames = 90;
 
-            while (fwaip > 0)
+            while (registerWaitFrames > 0)
             {
-                fwaip--;
+                registerWaitFrames--;
                 yield return 0;
             }
 
@@ -283,7 +283,7 @@ public class x301_Result : MonoBehaviour {
 	}
 
 	//各ゴシップ用のリザルト発動演出
-	void setGetGossipObject(int randStringIndex)
+	void setGetGossipObject(int gossipRow)
 	{
 		//吹き出し。クリックするとゴシップへ。
 		GameObject goSlideBanner = new GameObject();
@@ -302,9 +302,9 @@ public class x301_Result : MonoBehaviour {
 		goSlideBanner.AddComponent<PlusMove>().initJump();
 
 		//吹き出し2キャライラストボタン
-		GameObject iraska = new GameObject();
-		iraska.AddComponent(typeof(ButtonPanel));
-		iraska.GetComponent<ButtonPanel>().initExecButton("goGirlPanel",
+		GameObject goGirlButton = new GameObject();
+		goGirlButton.AddComponent(typeof(ButtonPanel));
+		goGirlButton.GetComponent<ButtonPanel>().initExecButton("goGirlPanel",
 														  "Animation/chr_h02/chr_h02_run_01",
 														  new Vector3(-1.2f, -4.65f, 0f),
 														  new Vector3(0.5f, 0.5f, 0f),
@@ -371,11 +371,11 @@ public class x301_Result : MonoBehaviour {
         // 16.
         if (Application.systemLanguage.ToString() == "Japanese")
         {
-            goMessageTitle.GetComponent<Fonter>().setText(csvTableGossip[randStringIndex, 2]);
+            goMessageTitle.GetComponent<Fonter>().setText(csvTableGossip[gossipRow, 2]);
         }
         else
         {
-            goMessageTitle.GetComponent<Fonter>().setText(csvTableGossip[randStringIndex, 16]);
+            goMessageTitle.GetComponent<Fonter>().setText(csvTableGossip[gossipRow, 16]);
         }
     }
 

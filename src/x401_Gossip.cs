@@ -39,8 +39,8 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		panel.AddComponent<ButtonPanel>().initPanel("goMaribel","Images/Face/face_maribel_07_akire",new Vector3(-2.4f,3.1f,0),new Vector3(0.85f,0.85f,0),"Info",5);
 		panel.transform.Rotate(new Vector3(0, 180, 0));
 
-		GameObject gossip = new GameObject();
-		gossip.AddComponent<Logos>().initSlideIn("goSlideIn","Images/Common/grad_yellow",new Vector3(6.5f,3.1f,0),new Vector3(1.3f,6f,0),"BackGround",2,0,0,0,90,-1,60);	
+		GameObject goSlideIn = new GameObject();
+		goSlideIn.AddComponent<Logos>().initSlideIn("goSlideIn","Images/Common/grad_yellow",new Vector3(6.5f,3.1f,0),new Vector3(1.3f,6f,0),"BackGround",2,0,0,0,90,-1,60);	
 
 		GameObject scenario = new GameObject();
 		scenario.AddComponent<Scenarior>().initScenarior("goMaribelComment", ScreenSize.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2, 1.2f, 175, 202, SingletonMonoBehaviour<DataManager>.Instance.getSysText( 2001));
@@ -48,8 +48,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 
         GameObject grad_yellow2 = new GameObject();
         grad_yellow2.AddComponent<Logos>().initSlideIn("goSlideIn_IE", "Images/Common/grad_yellow", new Vector3(6.5f, -5f, 0), new Vector3(1.3f, 6f, 0), "BackGround", 2, 0, 0, 0, 90, -1, 60);
-        string comment2;
-        comment2 = SingletonMonoBehaviour<DataManager>.Instance.getSysText(1101) + "\n" + SingletonMonoBehaviour<DataManager>.Instance.getSysText(1102) +" +" + SingletonMonoBehaviour<DataManager>.Instance.getGrowth() +" "+ SingletonMonoBehaviour<DataManager>.Instance.getSysText(1103);
+        string comment2 = SingletonMonoBehaviour<DataManager>.Instance.getSysText(1101) + "\n" + SingletonMonoBehaviour<DataManager>.Instance.getSysText(1102) +" +" + SingletonMonoBehaviour<DataManager>.Instance.getGrowth() +" "+ SingletonMonoBehaviour<DataManager>.Instance.getSysText(1103);
         GameObject scenario2 = new GameObject();
         scenario2.AddComponent<Scenarior>().initScenarior("goInterviewEffectComment", ScreenSize.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2, 1.2f, 150, 1030, comment2);
 
@@ -60,8 +59,8 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
         //ゴシップセット
         setGossips(offsetX, offsetY - 1f);
 
-        GameObject re = new GameObject();
-		re.AddComponent<ReturnButton>().init ("101_Lobby");
+        GameObject goReturn = new GameObject();
+		goReturn.AddComponent<ReturnButton>().init ("101_Lobby");
 
         SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM("TAM_loop02x3", true);
 
@@ -111,8 +110,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 				// empty cells in the grid.
 				if (DISP != 0) {
 
-					int DISP_re = DISP;
-					setGossip (Csv_i, DISP_re, offsetX, offsetY);
+					setGossip (Csv_i, DISP, offsetX, offsetY);
 
 				}
 			}
@@ -134,14 +132,14 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		// point.
 		int id = int.Parse(csvTableGossip[i,0]);
 
-		GameObject testGo = new GameObject();
+		GameObject goGossip = new GameObject();
 		goNameString = "goGossip" + id;
 
 		// The state is read separately for each check. A saved value other than 0, 1 or 2 matches
-		// none of them and leaves testGo as an empty object.
-		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("GossipNew" + id) == 1) 		setupGossipFind (testGo, goNameString, offsetX, offsetY, DISP, id);
-		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("GossipNew" + id) == 2) 		setupGossipReaded(testGo, goNameString, offsetX, offsetY, DISP, id);
-		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("GossipNew" + id) == 0) 		setupGossipNotFind (testGo, goNameString, offsetX, offsetY, DISP, id);
+		// none of them and leaves goGossip as an empty object.
+		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("GossipNew" + id) == 1) 		setupGossipFind (goGossip, goNameString, offsetX, offsetY, DISP, id);
+		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("GossipNew" + id) == 2) 		setupGossipReaded(goGossip, goNameString, offsetX, offsetY, DISP, id);
+		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("GossipNew" + id) == 0) 		setupGossipNotFind (goGossip, goNameString, offsetX, offsetY, DISP, id);
 	}
 
 	/// <summary>

@@ -111,8 +111,8 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 			textColumn = 20;
 		}
 
-        GameObject grad_yellow = new GameObject();
-        grad_yellow.AddComponent<ButtonPanel>().initPanel("goCapital", "Images/Common/panel_black_a25", new Vector3(0, 2.0f, 0), new Vector3(170f, 38, 0), "Info", 4);//黒色の背景
+        GameObject goGossipBg = new GameObject();
+        goGossipBg.AddComponent<ButtonPanel>().initPanel("goCapital", "Images/Common/panel_black_a25", new Vector3(0, 2.0f, 0), new Vector3(170f, 38, 0), "Info", 4);//黒色の背景
 
 		CanvasText.initText("goGossipText", Color.white, ScreenSize.AJAST(FONT_SIZE), new Vector2(0.5f, -0.08f), new Vector2(0.9f, 0.3f),TextAnchor.MiddleLeft);
         string installTextString = SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), textColumn);
@@ -134,31 +134,31 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 			textColumn = 21;
 		}
 
-		string chanceIdString = SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(),11);
+		string portraitImageName = SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(),11);
 
 		// An empty column 11 falls back to the default smiling portrait.
-		if (chanceIdString == string.Empty) {
-			chanceIdString = "chr_interview_maribel_10_egao";	
+		if (portraitImageName == string.Empty) {
+			portraitImageName = "chr_interview_maribel_10_egao";	
 		}
 
 		//会話
-		GameObject scenario = new GameObject();
-		scenario.AddComponent<ButtonPanel>().initExecButtonNoSe("goMaribel", 
-			"Images/Interview/" + chanceIdString,	//指定
+		GameObject goMaribel = new GameObject();
+		goMaribel.AddComponent<ButtonPanel>().initExecButtonNoSe("goMaribel", 
+			"Images/Interview/" + portraitImageName,	//指定
 			new Vector3(-2.1f, -5.7f, 0.1f), 
 			new Vector3(1, 1, 0), 
 			"Charactor",
 			1, 0,
 			"goMaribel", 
 			"talkMaribel");
-		scenario.GetComponent<ButtonPanel>().rappidPermission = true;
-		scenario.AddComponent <PlusMove>().initBreath(2);
+		goMaribel.GetComponent<ButtonPanel>().rappidPermission = true;
+		goMaribel.AddComponent <PlusMove>().initBreath(PlusMove.MOVE_BREATH_NORMAL_BIG);
 		// interviewPush finds this object by the name "goMaribel" and needs the SpriteRenderer and
 		// PlusMove that are set up here.
-		scenario.AddComponent (typeof (MaribelTapController));
+		goMaribel.AddComponent (typeof (MaribelTapController));
 
-		GameObject panel = new GameObject();
-		panel.AddComponent<Logos>().initSlideIn("goSlideIn","Images/Common/grad_yellow",new Vector3(6.5f,-1.6f,0),new Vector3(3.1f,6f,0),"BackGround",2,0,0,0,90,-1,60);	
+		GameObject goSlideIn = new GameObject();
+		goSlideIn.AddComponent<Logos>().initSlideIn("goSlideIn","Images/Common/grad_yellow",new Vector3(6.5f,-1.6f,0),new Vector3(3.1f,6f,0),"BackGround",2,0,0,0,90,-1,60);	
 
 		CanvasText.initText("goMaribelTalk", Color.white, ScreenSize.AJAST(FONT_SIZE), new Vector2(0.25f, 1.035f), new Vector2(0.65f, 0.27f),TextAnchor.MiddleLeft);
 		GameObject.Find("goMaribelTalk").GetComponent<HyphenationJpn>().GetText (SingletonMonoBehaviour <CsvManager>.Instance.Id2Value (csvTableGossip, SingletonMonoBehaviour <DataManager>.Instance.selectGosIntId.ToString(), textColumn).Replace ("‡", string.Empty));
@@ -169,10 +169,10 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		GameObject panel = new GameObject();
 		panel.AddComponent<ButtonPanel>().initPanel("goCapital","Images/Common/grad_green",new Vector3(2.0f,-5.15f,0),new Vector3(3.4f,0.4f,0),"Info",4);
 
-		GameObject scenario = new GameObject();
-		scenario.name = "goCapitalText";
-		scenario.AddComponent<Fonter>().initFonter(ScreenSize.AJAST(28), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 370, 1100, 0f, 0f, 2, 1, TextAnchor.LowerLeft,2);
-		scenario.GetComponent<Fonter>().setText (SingletonMonoBehaviour <DataManager>.Instance.getSysText(1002));
+		GameObject goCapitalText = new GameObject();
+		goCapitalText.name = "goCapitalText";
+		goCapitalText.AddComponent<Fonter>().initFonter(ScreenSize.AJAST(28), Color.white, new Color(0, 0.5f, 0), "Images/Common/panel_nonColor", 370, 1100, 0f, 0f, 2, 1, TextAnchor.LowerLeft,2);
+		goCapitalText.GetComponent<Fonter>().setText (SingletonMonoBehaviour <DataManager>.Instance.getSysText(1002));
 
 
 		GameObject capitalCount = new GameObject();

@@ -38,8 +38,8 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		panel.AddComponent<ButtonPanel>().initPanel("goMaribel","Images/Face/face_maribel_24_yaruki",new Vector3(-2.2f,3.1f,0),new Vector3(1,1,0),"Info",5);
 		panel.transform.Rotate(new Vector3(0, 180, 0));
 
-		GameObject gossip = new GameObject();
-		gossip.AddComponent<Logos>().initSlideIn("goSlideIn","Images/Common/grad_yellow",new Vector3(6.5f,3.1f,0),new Vector3(1.3f,6f,0),"BackGround",2,0,0,0,90,-1,60);	
+		GameObject goSlideIn = new GameObject();
+		goSlideIn.AddComponent<Logos>().initSlideIn("goSlideIn","Images/Common/grad_yellow",new Vector3(6.5f,3.1f,0),new Vector3(1.3f,6f,0),"BackGround",2,0,0,0,90,-1,60);	
 
 		GameObject scenario = new GameObject();
 		scenario.AddComponent<Scenarior>().initScenarior("goMaribelComment", 18, Color.white, new Color(0.4f, 0.4f, 0.4f), 2, 1.2f, 220, 202, SingletonMonoBehaviour <DataManager>.Instance.getSysText(3001));
@@ -47,9 +47,9 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		//インタビュー
 		setInterviews (offsetX, offsetY);
 
-		GameObject re = new GameObject();
+		GameObject goReturn = new GameObject();
 
-		re.AddComponent<ReturnButton>().init ("101_Lobby");
+		goReturn.AddComponent<ReturnButton>().init ("101_Lobby");
 
         SingletonMonoBehaviour <AudioManager>.Instance.PlayBGM("TAM_loop02x3",true);
 
@@ -92,7 +92,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 					// Slots are counted over shown rows only, so the cards fill the grid with no
 					// gaps, unlike the gossip list, which takes its slots from the table.
 					id++;
-					setInterview (Csv_i, id, offsetX, offsetY + -1f);
+					setInterview (Csv_i, id, offsetX, offsetY - 1f);
 				}
 			}
 		}
@@ -109,12 +109,12 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 
 		int indexId = int.Parse(csvTableGossip[row,0]);
 
-		GameObject testGo = new GameObject();
+		GameObject goInterview = new GameObject();
 		goNameString = "goInterview" + indexId;	
 		//2:見たインタビュー
-		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("InterviewNew" + indexId) == 2) 	setupInterviewReaded(testGo, goNameString, offsetX, offsetY, DISP, indexId,row);
+		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("InterviewNew" + indexId) == 2) 	setupInterviewReaded(goInterview, goNameString, offsetX, offsetY, DISP, indexId,row);
 		//0:隠されていたインタビュー
-		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("InterviewNew" + indexId) == 0) 	setupInterviewNotFind(testGo, goNameString, offsetX, offsetY, DISP, indexId,row);
+		if (SingletonMonoBehaviour <SaveManager>.Instance.loadInt ("InterviewNew" + indexId) == 0) 	setupInterviewNotFind(goInterview, goNameString, offsetX, offsetY, DISP, indexId,row);
 	}
 
 	void setupInterviewReaded(GameObject go,string goNameString,float offsetX,float offsetY,int DISP,int indexId,int row){
@@ -123,7 +123,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		go.AddComponent<ButtonPanel>().initExecButton(goNameString, 
 			"Images/Interview/button_interview_" + csvTableGossip[row,5], 
 			new Vector3(offsetX + separateSpaceX * (DISP % separate), offsetY - separateSpaceY * (DISP / separate), 0), 
-			new Vector3(0.52f,0.52f,0), 
+			new Vector3(separateScale,separateScale,0), 
 			"Charactor",
 			5,8, 
 			goNameString, 
@@ -138,7 +138,7 @@ SingletonMonoBehaviour <CameraManager>.Instance.CameraSetup();
 		go.GetComponent<ButtonPanel>().initPanel(goNameString, 
 			"Images/Interview/button_interview_missing", 
 			new Vector3(offsetX + separateSpaceX * (DISP % separate), offsetY - separateSpaceY * (DISP / separate), 0), 
-			new Vector3(0.52f,0.52f,0), 
+			new Vector3(separateScale,separateScale,0), 
 			"Charactor",
 			5);
 	}

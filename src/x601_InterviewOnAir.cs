@@ -38,28 +38,28 @@ public class x601_InterviewOnAir : MonoBehaviour {
 		goAdv.AddComponent<AdvController>().init();
 		
 		// 背景上部登場人物の陰
-		GameObject goB2 = new GameObject();
-		goB2.AddComponent(typeof(ButtonPanel));
+		GameObject goBoardShadow = new GameObject();
+		goBoardShadow.AddComponent(typeof(ButtonPanel));
 		// Height is 85 / 2 = 42.5. Sort orders 2, 3 and 4 stack the shadow, town image and board
 		// from back to front within Info.
-		goB2.GetComponent<ButtonPanel>().initPanel("goMessageBordBehind2", "Images/Common/panel_white", new Vector3(0f, -4.55f, 0f), new Vector3(90f, (85f / 2f), 0f), "Info", 2);
+		goBoardShadow.GetComponent<ButtonPanel>().initPanel("goMessageBordBehind2", "Images/Common/panel_white", new Vector3(0f, -4.55f, 0f), new Vector3(90f, (85f / 2f), 0f), "Info", 2);
 		
 		// 背景
-		GameObject goB1 = new GameObject();
-		goB1.AddComponent<ButtonPanel>().initPanel("goMessageBordBehind", "Images/obj_town", new Vector3(0f, -4.9f, 0f), new Vector3(0.8f, 0.9f, 0f), "Info", 3);
+		GameObject goBoardTown = new GameObject();
+		goBoardTown.AddComponent<ButtonPanel>().initPanel("goMessageBordBehind", "Images/obj_town", new Vector3(0f, -4.9f, 0f), new Vector3(0.8f, 0.9f, 0f), "Info", 3);
 		// Tints the sprite yellow by zeroing its blue channel.
-		goB1.GetComponent<SpriteRenderer>().color = new Color(1f,1f,0f);
-		goB1.AddComponent<AlphaFade>().Init(0f, 0.3f, 0f, AlphaFade.PLAY_STYLE.Once);
+		goBoardTown.GetComponent<SpriteRenderer>().color = new Color(1f,1f,0f);
+		goBoardTown.AddComponent<AlphaFade>().Init(0f, 0.3f, 0f, AlphaFade.PLAY_STYLE.Once);
 
 		// メッセージボード上部黄色
-		GameObject goB3 = new GameObject();
-		goB3.AddComponent(typeof(ButtonPanel));
+		GameObject goMessageBoard = new GameObject();
+		goMessageBoard.AddComponent(typeof(ButtonPanel));
 		// Taps are dispatched by object name, so an object named goAdvController must exist when
 		// the board is tapped.
-		goB3.GetComponent<ButtonPanel>().initExecButtonNotReduce("goMessageBord", "Images/Common/grad_yellow", new Vector3(0f, -4.55f, 0f), new Vector3(9f, 4.25f, 0f), "Info", 4, 0, "goAdvController", "stepInTapSe");
-		goB3.GetComponent<ButtonPanel>().rappidPermission = true;
+		goMessageBoard.GetComponent<ButtonPanel>().initExecButtonNotReduce("goMessageBord", "Images/Common/grad_yellow", new Vector3(0f, -4.55f, 0f), new Vector3(9f, 4.25f, 0f), "Info", 4, 0, "goAdvController", "stepInTapSe");
+		goMessageBoard.GetComponent<ButtonPanel>().rappidPermission = true;
 		// Turns the gradient upside down.
-		goB3.transform.Rotate(new Vector3(0f, 0f, 180f));
+		goMessageBoard.transform.Rotate(new Vector3(0f, 0f, 180f));
 		
 		// Ｂａｃｋボタンの生成
 		GameObject goBack = new GameObject();

@@ -27,7 +27,7 @@ public class x611_Advertise : MonoBehaviour {
 		// setImgUrl must have run first, because strImg and strUrl are read here.
 		GameObject goAd = new GameObject();
 		goAd.AddComponent<ButtonPanel>().initWebUrl("goAdvertiseButton", strImg, new Vector3(0f, 0f, 0f), new Vector3(0.9f, 0.9f, 0f), "Info", 4, 8, strUrl);
-		goAd.AddComponent<PlusMove>().initBreath(2);//初期値0.005fから2倍増し0.01fへ
+		goAd.AddComponent<PlusMove>().initBreath(PlusMove.MOVE_BREATH_NORMAL_BIG);//初期値0.005fから2倍増し0.01fへ
 		
 		// Ｂａｃｋボタンの生成
 		GameObject goBack = new GameObject();
@@ -58,7 +58,7 @@ public class x611_Advertise : MonoBehaviour {
 	/// Each row holds the id as text, an image path, then four URLs. Column 0 is compared with
 	/// selectGosIntId.ToString(), and several ids share the same content.
 	/// </summary>
-	private string[,] advertiseStr_iOS = new string[,]{
+	private string[,] advertiseTable = new string[,]{
 		{1011.ToString(), "Images/advertise/snap_game_airu", URL_AIRU_iOS_JPN, URL_AIRU_iOS_ENG, URL_AIRU_iOS_JPN, URL_AIRU_iOS_ENG},//airu
 		{1013.ToString(), "Images/advertise/snap_game_airu", URL_AIRU_iOS_JPN, URL_AIRU_iOS_ENG, URL_AIRU_iOS_JPN, URL_AIRU_iOS_ENG},//airu
 		{1012.ToString(), "Images/advertise/snap_game_gachiyo", URL_GACHIYO_iOS_JPN, URL_GACHIYO_iOS_JPN, URL_GACHIYO_iOS_JPN, URL_GACHIYO_iOS_JPN},//gahiyo
@@ -69,11 +69,11 @@ public class x611_Advertise : MonoBehaviour {
 		{1031.ToString(), "Images/advertise/snap_game_lateman", URL_BROLATE_iOS_JPN, URL_BROLATE_iOS_ENG, URL_BROLATE_AND_JPN, URL_BROLATE_AND_ENG}};//lateman
 
 	private void setImgUrl(){
-		for (int i = 0; i <= advertiseStr_iOS.GetUpperBound(0); i++) {
+		for (int i = 0; i <= advertiseTable.GetUpperBound(0); i++) {
 			// Each non-matching row resets to the defaults and a match stops the loop. The result
 			// is the matched row or the defaults, and an empty table keeps the field values.
-			if(advertiseStr_iOS[i, 0] == SingletonMonoBehaviour<DataManager>.Instance.selectGosIntId.ToString()){
-				strImg = advertiseStr_iOS[i, 1];
+			if(advertiseTable[i, 0] == SingletonMonoBehaviour<DataManager>.Instance.selectGosIntId.ToString()){
+				strImg = advertiseTable[i, 1];
 				int lng = 0;
 				// Compares the enum name of the system language, so only Japanese counts as
 				// Japanese and every other language takes the other column.
@@ -85,7 +85,7 @@ public class x611_Advertise : MonoBehaviour {
 				// Japanese gives 2 + 2 = 4 and any other language 3 + 2 = 5, so only the last two
 				// URL columns are ever read.
 				lng += 2;
-				strUrl = advertiseStr_iOS[i, lng ];
+				strUrl = advertiseTable[i, lng ];
 				break;
 			}else{
 				strImg = "Images/advertise/snap_game_zendato";

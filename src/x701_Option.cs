@@ -23,8 +23,8 @@ public class x701_Option : MonoBehaviour {
 		SingletonMonoBehaviour<BgManagerMaterial>.Instance.setBgImage("mbg_fansy_x4_NPOT", 0f, 0.2f, 12f, 12f);
 
 		// シーンタイトルの表示
-		GameObject goST = new GameObject();
-		goST.AddComponent<SceneTitle>().initSceneTitle("Images/Common/grad_green", (int)ScreenSize.AJAST(36), Color.yellow, new Color(0f, 0.7f, 0f), SingletonMonoBehaviour<DataManager>.Instance.getSysText(4002));
+		GameObject goSceneTitle = new GameObject();
+		goSceneTitle.AddComponent<SceneTitle>().initSceneTitle("Images/Common/grad_green", ScreenSize.AJAST(36), Color.yellow, new Color(0f, 0.7f, 0f), SingletonMonoBehaviour<DataManager>.Instance.getSysText(4002));
 
 		// サウンド系
 		initControllers(-0.7f, -1f);
@@ -72,39 +72,39 @@ public class x701_Option : MonoBehaviour {
 	// ボリューム処理
 	private void initControllers(float offsetX, float offsetY){
 		// Normal
-		GameObject goB = new GameObject();
-		goB.name = "goVC_BgmNormal";
+		GameObject goBgmNormal = new GameObject();
+		goBgmNormal.name = "goVC_BgmNormal";
 		// With offsets (-0.7, -1), the five rows sit at x -0.7 and y 3, 2, 1, 0 and -1.
-		goB.transform.position = new Vector3(0f + offsetX, 4f + offsetY, 0f);
+		goBgmNormal.transform.position = new Vector3(0f + offsetX, 4f + offsetY, 0f);
 		// The name is set before initVolumeController and passed as ctrlName, which it uses to
 		// find this object.
-		goB.AddComponent<VolumeController>().initVolumeController(goB.name, "OptionNormal", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4003), 0, 100, 5);
+		goBgmNormal.AddComponent<VolumeController>().initVolumeController(goBgmNormal.name, "OptionNormal", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4003), 0, 100, 5);
 		
 		// Game
-		GameObject goC = new GameObject();
-		goC.name = "goVC_BgmGame";
-		goC.transform.position = new Vector3(0f + offsetX, 3f + offsetY, 0f);
-		goC.AddComponent<VolumeController>().initVolumeController(goC.name, "OptionGame", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4004), 0, 100, 5);
+		GameObject goBgmGame = new GameObject();
+		goBgmGame.name = "goVC_BgmGame";
+		goBgmGame.transform.position = new Vector3(0f + offsetX, 3f + offsetY, 0f);
+		goBgmGame.AddComponent<VolumeController>().initVolumeController(goBgmGame.name, "OptionGame", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4004), 0, 100, 5);
 
 		// Voice
-		GameObject goD = new GameObject();
-		goD.name = "goVC_Voice";
-		goD.transform.position = new Vector3(0f + offsetX, 2f + offsetY, 0f);
-		goD.AddComponent<VolumeController>().initVolumeController(goD.name, "OptionVoice", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4005), 0, 100, 5);
+		GameObject goVoice = new GameObject();
+		goVoice.name = "goVC_Voice";
+		goVoice.transform.position = new Vector3(0f + offsetX, 2f + offsetY, 0f);
+		goVoice.AddComponent<VolumeController>().initVolumeController(goVoice.name, "OptionVoice", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4005), 0, 100, 5);
 		
 		// SE
-		GameObject goE = new GameObject();
-		goE.name = "goVC_Se";
-		goE.transform.position = new Vector3(0f + offsetX, 1f + offsetY, 0f);
-		goE.AddComponent<VolumeController>().initVolumeController(goE.name, "OptionSE", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4006), 0, 100, 5);
+		GameObject goSe = new GameObject();
+		goSe.name = "goVC_Se";
+		goSe.transform.position = new Vector3(0f + offsetX, 1f + offsetY, 0f);
+		goSe.AddComponent<VolumeController>().initVolumeController(goSe.name, "OptionSE", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4006), 0, 100, 5);
 
 		// Move Adjust
-		GameObject goF = new GameObject();
-		goF.name = "goVC_MoveAdjust";
-		goF.transform.position = new Vector3(0f + offsetX, 0f + offsetY, 0f);
+		GameObject goMoveAdjust = new GameObject();
+		goMoveAdjust.name = "goVC_MoveAdjust";
+		goMoveAdjust.transform.position = new Vector3(0f + offsetX, 0f + offsetY, 0f);
 		// The timing adjuster is the only signed range: -100..100 in steps of 1, against 0..100 in
 		// steps of 5 for the volumes.
-		goF.AddComponent<VolumeController>().initVolumeController(goF.name, "OptionMoveAdjust", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4007), -100, 100, 1);
+		goMoveAdjust.AddComponent<VolumeController>().initVolumeController(goMoveAdjust.name, "OptionMoveAdjust", SingletonMonoBehaviour<DataManager>.Instance.getSysText(4007), -100, 100, 1);
 	}
 	
 	/// <summary>
@@ -117,7 +117,7 @@ public class x701_Option : MonoBehaviour {
 		// object.
 		goMaribelIn.AddComponent<ButtonPanel>().initExecButtonNoSe("goMaribel", "Images/Interview/chr_interview_maribel_17_sumaho", new Vector3(-2f, -5.7f, 0.1f), new Vector3(0.8f, 0.8f, 0f), "Charactor", 1, 0, "goMaribel", "talkMaribel");
 		goMaribelIn.GetComponent<ButtonPanel>().rappidPermission = true;
-		goMaribelIn.AddComponent<PlusMove>().initBreath(2);//初期値0.005fから2倍増し0.01fへ
+		goMaribelIn.AddComponent<PlusMove>().initBreath(PlusMove.MOVE_BREATH_NORMAL_BIG);//初期値0.005fから2倍増し0.01fへ
 		goMaribelIn.AddComponent(typeof(MaribelTapController));
 		
 		GameObject goSlideIn = new GameObject();
@@ -128,6 +128,6 @@ public class x701_Option : MonoBehaviour {
 		                                            , 90f, -1f, 60f);
 		// トークオブジェクト
 		GameObject goMaribelTalk = new GameObject();
-		goMaribelTalk.AddComponent<Scenarior>().initScenarior("goMaribelTalk", (int)ScreenSize.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2f, 1.2f, 220f, 775f, SingletonMonoBehaviour<DataManager>.Instance.getSysText(4001));
+		goMaribelTalk.AddComponent<Scenarior>().initScenarior("goMaribelTalk", ScreenSize.AJAST(28), Color.white, new Color(0.4f, 0.4f, 0.4f), 2f, 1.2f, 220f, 775f, SingletonMonoBehaviour<DataManager>.Instance.getSysText(4001));
 	}
 }

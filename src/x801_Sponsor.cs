@@ -80,15 +80,13 @@ public class x801_Sponsor : MonoBehaviour {
         SingletonMonoBehaviour<IOTextManager>.Instance.WriteText_utf8(cssFilePath, cssText, true);
 
 
-		string htmlPath = "html/staffroll.html";
-
         string htmlText = SingletonMonoBehaviour<OtherManager>.Instance.TextAssetLoader("Text/staffroll").ToString();
-		string path2 = Application.persistentDataPath  + "/staffroll_write.html";	//iOS、Android共通ファイルパス
+		string htmlFilePath = Application.persistentDataPath  + "/staffroll_write.html";	//iOS、Android共通ファイルパス
 
-        SingletonMonoBehaviour<IOTextManager>.Instance.WriteText_utf8(path2, htmlText, true);
+        SingletonMonoBehaviour<IOTextManager>.Instance.WriteText_utf8(htmlFilePath, htmlText, true);
 
 		try{
-			SingletonMonoBehaviour<WebViewManager>.Instance.ShowBrows(false, "file://" + path2 , 0, 0, 0, (int)(Screen.height * 0.1f));
+			SingletonMonoBehaviour<WebViewManager>.Instance.ShowBrows(false, "file://" + htmlFilePath , 0, 0, 0, (int)(Screen.height * 0.1f));
 		}catch {
 		}
 
@@ -119,10 +117,10 @@ public class x801_Sponsor : MonoBehaviour {
         SingletonMonoBehaviour<AudioManager>.Instance.PlayVOICE1(maribelTopCall[UnityEngine.Random.Range(0, (maribelTopCall.GetUpperBound(0)+1))], true);
     }
 
-	IEnumerator makeWww(string _testPathStr) {
+	IEnumerator makeWww(string url) {
 
 		// リソースをダウンロードする
-        WWW www = new WWW(_testPathStr);
+        WWW www = new WWW(url);
         yield return www;
 
 		// UrlからダウンロードしたリソースをiOS、AndroidのローカルPathへ保存
@@ -172,7 +170,7 @@ public class x801_Sponsor : MonoBehaviour {
 
 
 
-		Rect rectStaffRollWindow = SingletonMonoBehaviour<OtherManager>.Instance.rectifyRectScale(new Rect(0, STAFF_WINDOW_POS_TOP, STAFF_WINDOW_POS_WIDTH, STAFF_WINDOW_POS_HEIGHT));
+		Rect rectStaffRollWindow = SingletonMonoBehaviour<OtherManager>.Instance.rectifyRectScale(new Rect(STAFF_WINDOW_POS_LEFT, STAFF_WINDOW_POS_TOP, STAFF_WINDOW_POS_WIDTH, STAFF_WINDOW_POS_HEIGHT));
 		// The content is 3400 units tall against a 680-unit window, which is what makes the view
 		// scroll.
 		Rect rectStaffRollTextPos = SingletonMonoBehaviour<OtherManager>.Instance.rectifyRectScale(new Rect(0, 0, 0, STAFF_TEXT_POS_HEIGHT));
@@ -236,7 +234,7 @@ public class x801_Sponsor : MonoBehaviour {
 
 						vert -= 10;	//テキスト上YオフセットpixcelからY座標%への変換を厳密に行っていないので目視での補正
 
-						if(GUI.Button(SingletonMonoBehaviour<OtherManager>.Instance.rectifyRectScale(new Rect(STAFF_TEXT_POS_LEFT, (0 + vert) / Screen.height * 1136f, STAFF_TEXT_POS_WIDTH, 52)), string.Empty, customButton)) {
+						if(GUI.Button(SingletonMonoBehaviour<OtherManager>.Instance.rectifyRectScale(new Rect(STAFF_TEXT_POS_LEFT, (STAFF_TEXT_POS_TOP + vert) / Screen.height * 1136f, STAFF_TEXT_POS_WIDTH, 52)), string.Empty, customButton)) {
 
 							// While either sliding flag is set, the press is taken as the end of a
 							// scroll: no URL opens and slidingFlagNow is cleared.
@@ -384,15 +382,15 @@ public class x801_Sponsor : MonoBehaviour {
 	/// parse, which falls to 99.
 	/// </summary>
 	private string staffTextLineIndent(string indentStr){
-		int num = 99;
+		int indentLevel = 99;
 		string str = string.Empty;
 
 		try{
-			num = int.Parse(indentStr);
+			indentLevel = int.Parse(indentStr);
 		}catch{
 		}
 
-		switch (num){
+		switch (indentLevel){
 		case CSV_INDENT_ALL:
 			break;
 		case CSV_INDENT_1ST:
@@ -427,7 +425,7 @@ public class x801_Sponsor : MonoBehaviour {
 		//シナリオ
 		GameObject goMaribelComment = new GameObject();
 		goMaribelComment.AddComponent(typeof(Scenarior));
-		goMaribelComment.GetComponent<Scenarior>().initScenarior("goMaribelComment", 18, Color.white, new Color(0.4f,0.4f,0.4f), 2f, 1.2f*1f, 220f, 202f, SingletonMonoBehaviour<DataManager>.Instance.getSysText(5001) );
+		goMaribelComment.GetComponent<Scenarior>().initScenarior("goMaribelComment", 18, Color.white, new Color(0.4f,0.4f,0.4f), 2f, 1.2f, 220f, 202f, SingletonMonoBehaviour<DataManager>.Instance.getSysText(5001) );
 
 	}
 
