@@ -221,7 +221,7 @@ public class AdvController : MonoBehaviour {
 		GameObject goNameBase = new GameObject{ name = "goNameBase"};
         goNameBase.AddComponent<Scenarior>().initScenarior(
 			"goName",
-			(int)ScreenSize.AJAST(ADV_BASE_FONT_SIZE),
+			ScreenSize.AJAST(ADV_BASE_FONT_SIZE),
 			new Color(0.6f,1.0f,0.6f),
 			new Color(0.4f, 0.4f, 1.0f),
 			2.0f,
@@ -234,7 +234,7 @@ public class AdvController : MonoBehaviour {
 		GameObject goTextBase = new GameObject{ name = "goTextBase"};
 		goTextBase.AddComponent<Scenarior>().initScenarior(
 			"goText",
-			(int)ScreenSize.AJAST(48),//ADV_BASE_FONT_SIZE*2
+			ScreenSize.AJAST(48),//ADV_BASE_FONT_SIZE*2
 			Color.white,
 			new Color(0.4f,0.4f,0.4f),
 			2.0f,
@@ -252,7 +252,7 @@ public class AdvController : MonoBehaviour {
 		goLogButton = new GameObject();
 		goLogButton.AddComponent<LogButton>().init();
 
-		CanvasText.initText("goAdvText",Color.white,(int)ScreenSize.AJAST(48),new Vector2(0.5f,1.9f),new Vector2(0.88f,0.3f),TextAnchor.UpperLeft);
+		CanvasText.initText("goAdvText",Color.white,ScreenSize.AJAST(48),new Vector2(0.5f,1.9f),new Vector2(0.88f,0.3f),TextAnchor.UpperLeft);
 
 
 		//---CSV先頭行を呼び出す
@@ -508,7 +508,7 @@ public class AdvController : MonoBehaviour {
 			if ( csvTbl[row,CSV_C_X] != string.Empty && csvTbl[row,CSV_C_Y] != string.Empty ) {
 				// Script Y is shifted down by 1.0 to the panel's base height; a row with X=0, Y=0
 				// places the character at (0, -1, 0).
-				go.transform.position = new Vector3(float.Parse(csvTbl[row,CSV_C_X]), float.Parse(csvTbl[row,CSV_C_Y])+-1.0f, 0);//ポジション設定
+				go.transform.position = new Vector3(float.Parse(csvTbl[row,CSV_C_X]), float.Parse(csvTbl[row,CSV_C_Y]) - 1.0f, 0);//ポジション設定
 			}
 			if ( csvTbl[row,CSV_C_SCALE] != string.Empty ) {
 				go.transform.localScale = new Vector3(float.Parse(csvTbl[row,CSV_C_SCALE]), float.Parse(csvTbl[row,CSV_C_SCALE]), 0);//スケール設定
@@ -552,15 +552,15 @@ public class AdvController : MonoBehaviour {
 	private void setupBgm( int row ) {
 
 		//ファイル名
-		string strImgName = csvTbl[row,CSV_BGM_FILENAME];
+		string strFileName = csvTbl[row,CSV_BGM_FILENAME];
 
 		//フェード設定
-		if( strImgName==string.Empty ) {
+		if( strFileName==string.Empty ) {
 			// An empty BGM name fades out the current music at 0.05; the loop and fade columns are
 			// not read here.
 			SingletonMonoBehaviour<AudioManager>.Instance.StopBGMfade(0.05f);
 		} else {
-			SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM( strImgName,true );
+			SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM( strFileName,true );
 		}
 	}
 
@@ -569,23 +569,23 @@ public class AdvController : MonoBehaviour {
 	private void setupSe( int row ) {
 
 		//ファイル名
-		string strImgName = csvTbl[row,CSV_SE_FILENAME];
+		string strFileName = csvTbl[row,CSV_SE_FILENAME];
 
 		//フェード設定
-		if( strImgName==string.Empty ) {
+		if( strFileName==string.Empty ) {
 			SingletonMonoBehaviour<AudioManager>.Instance.StopSE();
 		} else {
-			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE( strImgName,false );
+			SingletonMonoBehaviour<AudioManager>.Instance.PlaySE( strFileName,false );
 		}
 	}
 	//voice
 	private void setupVoice( int row ) {
-		string strImgName = csvTbl[row,CSV_VOICE_FILENAME];
+		string strFileName = csvTbl[row,CSV_VOICE_FILENAME];
 
-		if(strImgName==string.Empty){
+		if(strFileName==string.Empty){
 			SingletonMonoBehaviour<AudioManager>.Instance.StopVOICE1();
 		}else{
-			SingletonMonoBehaviour<AudioManager>.Instance.PlayVOICE1(strImgName,false);
+			SingletonMonoBehaviour<AudioManager>.Instance.PlayVOICE1(strFileName,false);
 		}
 	}
 
@@ -595,22 +595,22 @@ public class AdvController : MonoBehaviour {
 	private void setupName( int row ) {
 		
 		GameObject goNameBase = GameObject.Find("goNameBase");
-		string strImgName;
+		string strName;
 
 		// Only a system language of Japanese uses the Japanese columns; every other language reads
 		// the English ones.
 		if(Application.systemLanguage.ToString() == "Japanese"){
-			strImgName = csvTbl[row,CSV_TEXT_TALK_NAME];
+			strName = csvTbl[row,CSV_TEXT_TALK_NAME];
 		}else{
-			strImgName = csvTbl[row,CSV_TEXT_ENG_NAME];
+			strName = csvTbl[row,CSV_TEXT_ENG_NAME];
 		}
 
 
-		if( strImgName==string.Empty ) {
+		if( strName==string.Empty ) {
 		 	goNameBase.GetComponent<Scenarior>().changeText( "goName",(int)ScreenSize.AJAST(ADV_BASE_FONT_SIZE*ADV_FONT_SIZE_AJAST),string.Empty );
 		} else {
 			// ‡ in a name is shown as a line break, while in the spoken text it is removed.
-			goNameBase.GetComponent<Scenarior>().changeText( "goName",(int)ScreenSize.AJAST(ADV_BASE_FONT_SIZE*ADV_FONT_SIZE_AJAST),strImgName.Replace("‡","\n") );
+			goNameBase.GetComponent<Scenarior>().changeText( "goName",(int)ScreenSize.AJAST(ADV_BASE_FONT_SIZE*ADV_FONT_SIZE_AJAST),strName.Replace("‡","\n") );
 		}
 	}
 
@@ -618,12 +618,12 @@ public class AdvController : MonoBehaviour {
 	//台詞を設定
 	private void setupTxt( int row ) {
 
-		string strImgName;
+		string strText;
 
 		if(Application.systemLanguage.ToString() == "Japanese"){
-			strImgName = csvTbl[row,CSV_TEXT_JP];
+			strText = csvTbl[row,CSV_TEXT_JP];
 		}else{
-			strImgName = csvTbl[row,CSV_TEXT_ENG_TEXT];
+			strText = csvTbl[row,CSV_TEXT_ENG_TEXT];
 		}
 		//文字サイズ
 		int intFontSize;
@@ -646,7 +646,7 @@ public class AdvController : MonoBehaviour {
 
 		// An empty line for the current language keeps the previous text and balloon on screen,
 		// and nothing is added to the log.
-		if( strImgName==string.Empty ){
+		if( strText==string.Empty ){
 			return ;
 		}else{
 
@@ -655,15 +655,15 @@ public class AdvController : MonoBehaviour {
 			//ゲームのTextオブジェクトの取得
 			Transform goText = GameObject.Find("goAutoCanvas").transform.FindChild("goAdvText");
 
-			strImgName = strImgName.Replace("‡",string.Empty);
+			strText = strText.Replace("‡",string.Empty);
 			// 〓 marks a line break in the script text.
-			strImgName = strImgName.Replace("〓","\n");
+			strText = strText.Replace("〓","\n");
 
 			goText.GetComponent<Text>().fontSize=(int)ScreenSize.AJAST(intFontSize*ADV_FONT_SIZE_AJAST);
-			goText.GetComponent<HyphenationJpn>().GetText(strImgName);
+			goText.GetComponent<HyphenationJpn>().GetText(strText);
 
 			//ログに保存
-			goLogButton.GetComponent<LogButton>().addLog(strImgName);
+			goLogButton.GetComponent<LogButton>().addLog(strText);
 
 		}
 	}
@@ -700,9 +700,9 @@ public class AdvController : MonoBehaviour {
 
 	//立ち絵Center上の吹出し
 	private void setupTxtTalkDir_C() {
-		GameObject goTalkDirL = new GameObject();
-		goTalkDirL.AddComponent<ButtonPanel>().initPanel("goTalkDirC","Images/obj_hukidashi",new Vector3(0, CSV_TEXT_TALK_DIR_BASE_Y,0),new Vector3(1,1,0),"Charactor",99);
-		goTalkDirL.AddComponent<PlusMoveWide>().init( 0.0f, 1.0f, CSV_TEXT_TALK_DIR_SPD );
+		GameObject goTalkDirC = new GameObject();
+		goTalkDirC.AddComponent<ButtonPanel>().initPanel("goTalkDirC","Images/obj_hukidashi",new Vector3(0, CSV_TEXT_TALK_DIR_BASE_Y,0),new Vector3(1,1,0),"Charactor",99);
+		goTalkDirC.AddComponent<PlusMoveWide>().init( 0.0f, 1.0f, CSV_TEXT_TALK_DIR_SPD );
 	}
 
 	//立ち絵R上の吹出し
@@ -738,7 +738,7 @@ public class AdvController : MonoBehaviour {
 			// Unlike character rows, every snap column must hold a number; an empty cell makes the
 			// parse throw.
 			go.GetComponent<SpriteRenderer>().sortingOrder = Int32.Parse(csvTbl[row,CSV_SNAP_SORTING_ORDER]);//レンダー優先順位
-			go.transform.position = new Vector3(float.Parse(csvTbl[row,CSV_SNAP_X]), float.Parse(csvTbl[row,CSV_SNAP_Y])+-1.0f, 0);//ポジション設定
+			go.transform.position = new Vector3(float.Parse(csvTbl[row,CSV_SNAP_X]), float.Parse(csvTbl[row,CSV_SNAP_Y]) - 1.0f, 0);//ポジション設定
 			go.transform.localScale = new Vector3(float.Parse(csvTbl[row,CSV_SNAP_SCALE]), float.Parse(csvTbl[row,CSV_SNAP_SCALE]), 0);//スケール設定
 			// Rotate adds to the current rotation rather than setting it, so the angle builds up
 			// over successive SNAP rows on the same panel.
@@ -793,7 +793,7 @@ public class AdvController : MonoBehaviour {
 			//画像初期設定
 			go.GetComponent<SpriteRenderer>().sortingLayerName="Charactor";//レンダーレイヤ
 			go.GetComponent<SpriteRenderer>().sortingOrder = Int32.Parse(csvTbl[row,CSV_SNAP_BTN_SORTING_ORDER]);//レンダー優先順位
-			go.transform.position = new Vector3(float.Parse(csvTbl[row,CSV_SNAP_BTN_X]), float.Parse(csvTbl[row,CSV_SNAP_BTN_Y])+-1.0f, 0);//ポジション設定
+			go.transform.position = new Vector3(float.Parse(csvTbl[row,CSV_SNAP_BTN_X]), float.Parse(csvTbl[row,CSV_SNAP_BTN_Y]) - 1.0f, 0);//ポジション設定
 			go.transform.localScale = new Vector3(float.Parse(csvTbl[row,CSV_SNAP_BTN_SCALE]), float.Parse(csvTbl[row,CSV_SNAP_BTN_SCALE]), 0);//スケール設定
 			//フェードイン設定
 			go.GetComponent<AlphaFade>().Init(0,1, 0.4f, AlphaFade.PLAY_STYLE.Once);
@@ -831,7 +831,7 @@ public class AdvController : MonoBehaviour {
 		GameObject go = GameObject.Find("go"+csvTbl[row,CSV_MOVE_CHR]);
 
 		//移動先の指定
-		Vector3 vecPos = new Vector3(float.Parse(csvTbl[row,CSV_MOVE_POS_X]), float.Parse(csvTbl[row,CSV_MOVE_POS_Y])+-1.0f, 0);
+		Vector3 vecPos = new Vector3(float.Parse(csvTbl[row,CSV_MOVE_POS_X]), float.Parse(csvTbl[row,CSV_MOVE_POS_Y]) - 1.0f, 0);
 
 		//移動実行
 		go.GetComponent<PlusMove>().initSlideAdv( vecPos,float.Parse(csvTbl[row,CSV_MOVE_FLAME]) );
@@ -855,7 +855,7 @@ public class AdvController : MonoBehaviour {
 		goCartain.GetComponent<SpriteRenderer>().sprite = SingletonMonoBehaviour<OtherManager>.Instance.SpriteLoader(strImgName);
 
 		//初期設定
-		goCartain.transform.position = new Vector3(float.Parse(csvTbl[row,CSV_CARTAIN_X]), float.Parse(csvTbl[row,CSV_CARTAIN_Y])+-1.0f, 0);//ポジション設定
+		goCartain.transform.position = new Vector3(float.Parse(csvTbl[row,CSV_CARTAIN_X]), float.Parse(csvTbl[row,CSV_CARTAIN_Y]) - 1.0f, 0);//ポジション設定
 		goCartain.transform.localScale = new Vector3(float.Parse(csvTbl[row,CSV_CARTAIN_SCALE]), float.Parse(csvTbl[row,CSV_CARTAIN_SCALE]), 0);//スケール設定
 
 		//フェードアウト設定
@@ -904,7 +904,7 @@ public class AdvController : MonoBehaviour {
 		} else {
 			strImgName = "Images/"+strImgName;
 		}
-		UnityEngine.Debug.Log(strImgName);
+		Debug.Log(strImgName);
 		//画像名でスプライト設定
 		goAdvBg.GetComponent<SpriteRenderer>().sprite = SingletonMonoBehaviour<OtherManager>.Instance.SpriteLoader(strImgName);
 		// Background placement, scale and sorting are fixed each time; the row gives only the
@@ -931,10 +931,10 @@ public class AdvController : MonoBehaviour {
 
 	//窓パーツのON/OFF
 	private void setupWindow( int row ) {
-		string strImgName = csvTbl[row,CSV_WINDOW_VISIBLE];
+		string strVisible = csvTbl[row,CSV_WINDOW_VISIBLE];
 		// Only the exact text "ON" shows the parts; any other value, including empty, hides them
 		// by turning them 90 degrees on Y.
-		if ( strImgName =="ON" ) {
+		if ( strVisible =="ON" ) {
 			goLogo.transform.localEulerAngles = new Vector3(0,0.0f,0);
 			goWindowBase.transform.localEulerAngles = new Vector3(0,0.0f,0);
 		} else {
@@ -944,8 +944,8 @@ public class AdvController : MonoBehaviour {
 	}
 	//ロゴのON/OFF
 	private void setupLogo( int row ) {
-		string strImgName = csvTbl[row,CSV_LOGO_VISIBLE];
-		if ( strImgName =="ON" ) {
+		string strVisible = csvTbl[row,CSV_LOGO_VISIBLE];
+		if ( strVisible =="ON" ) {
 			goLogo.transform.localEulerAngles = new Vector3(0,0.0f,0);
 		} else {
 			goLogo.transform.localEulerAngles = new Vector3(0,90.0f,0);
@@ -953,8 +953,8 @@ public class AdvController : MonoBehaviour {
 	}
 	//指定時間、処理を止める
 	private void setupWait( int row ) {
-		string strImgName = csvTbl[row,CSV_WAIT_TIME];
-		StartCoroutine(setupWaitExec(float.Parse(strImgName)));
+		string strWaitTime = csvTbl[row,CSV_WAIT_TIME];
+		StartCoroutine(setupWaitExec(float.Parse(strWaitTime)));
 	}
 	/// <summary>
 	/// The wait uses &lt;=, so it runs until the elapsed time passes intervalTime, then advances

@@ -31,7 +31,7 @@ public class AffiliateManager : SingletonMonoBehaviour<AffiliateManager> {
 
 		// Needs an active object named NendBanner carrying NendAdBanner. It is hidden before the
 		// AdLantis banner goes to the top.
-		UnityEngine.GameObject.Find("NendBanner").GetComponent<NendAdBanner>().Hide();
+		GameObject.Find("NendBanner").GetComponent<NendAdBanner>().Hide();
 
 		//Adlantis
 		SingletonMonoBehaviour<AffiliateManager>.Instance.callAdlantisBanner(AD_POS_TOP);
@@ -50,9 +50,9 @@ public class AffiliateManager : SingletonMonoBehaviour<AffiliateManager> {
 	public void callAdlantisBanner(int pos){
 		// Removes the previous banner so only one stays. Destroy takes effect at the end of the
 		// frame, so both objects exist briefly.
-		if(UnityEngine.GameObject.Find("goAdlantisBanner") != null){
-			UnityEngine.Debug.Log ("goAdlantisBanner is destroy");
-			UnityEngine.MonoBehaviour.Destroy( UnityEngine.GameObject.Find("goAdlantisBanner") );
+		if(GameObject.Find("goAdlantisBanner") != null){
+			Debug.Log ("goAdlantisBanner is destroy");
+			Destroy( GameObject.Find("goAdlantisBanner") );
 		}
 
         GameObject goAdlantisBanner = new GameObject();
@@ -71,9 +71,9 @@ public class AffiliateManager : SingletonMonoBehaviour<AffiliateManager> {
 	}
 
 	public void callAdlantisInterstitial(){
-		if(UnityEngine.GameObject.Find("goAdlantisInterstitial") != null){
-			UnityEngine.Debug.Log ("goAdlantisInterstitial is destroy");
-			UnityEngine.MonoBehaviour.Destroy( UnityEngine.GameObject.Find("goAdlantisInterstitial") );
+		if(GameObject.Find("goAdlantisInterstitial") != null){
+			Debug.Log ("goAdlantisInterstitial is destroy");
+			Destroy( GameObject.Find("goAdlantisInterstitial") );
 		}
 
         GameObject goAdlantisInterstitial = new GameObject();
@@ -88,7 +88,7 @@ public class AffiliateManager : SingletonMonoBehaviour<AffiliateManager> {
 	/// </summary>
 	private void callAdlantisIconAd(ref GameObject obj){
 
-		if((AdlantisIconAd)obj.GetComponent<AdlantisIconAd>() == null){
+		if(obj.GetComponent<AdlantisIconAd>() == null){
 			obj.AddComponent(typeof(AdlantisIconAd));
         }
 

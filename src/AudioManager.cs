@@ -92,32 +92,32 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
         if (!seDict.ContainsKey(seName)) AudioResourceAdd(ref seDict, seName, "Sounds/Se/" + seName);
         // Reuses the first source that is not playing. A new source is added only when every
         // existing one is busy, so the pool never grows past MaxSE.
-        var i = seSources.FirstOrDefault(s => !s.isPlaying);
+        var source = seSources.FirstOrDefault(s => !s.isPlaying);
 
-        if (i == null)
+        if (source == null)
         {
             // When the pool is full and every source is busy, the request is dropped without any
             // log, unlike the voice groups.
             if (seSources.Count >= MaxSE) return;
-            i = gameObject.AddComponent<AudioSource>();
-            seSources.Add(i);
+            source = gameObject.AddComponent<AudioSource>();
+            seSources.Add(source);
         }
 
-        i.clip = seDict[seName];
+        source.clip = seDict[seName];
         // Stored volumes are on a 0–100 scale and AudioSource expects 0–1, so a stored 80 becomes
         // 0.8.
-        i.volume = DataManager.Instance.volumeSe / 100f;
+        source.volume = DataManager.Instance.volumeSe / 100f;
 
         if (blOneShot)
         {
             // Stop is called before PlayOneShot so the reused source does not still hold a looping
             // Play from earlier.
-            i.Stop();
-            i.PlayOneShot(i.clip);
+            source.Stop();
+            source.PlayOneShot(source.clip);
         }
         else
         {
-            i.Play();
+            source.Play();
         }
     }
 
@@ -143,16 +143,16 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
     public void PlayVOICE1(string voiceName, bool blOneShot)
     {
         if (!voiceDict1.ContainsKey(voiceName)) AudioResourceAdd(ref voiceDict1, voiceName, "Sounds/Voice/" + voiceName);
-        var i = voiceSources1.FirstOrDefault(s => !s.isPlaying);
+        var source = voiceSources1.FirstOrDefault(s => !s.isPlaying);
 
-        if (i == null)
+        if (source == null)
         {
             // Each voice group has its own pool, capped at MaxVOICE. When that pool is full the
             // call logs an error and plays nothing.
             if (voiceSources1.Count < MaxVOICE)
             {
-                i = gameObject.AddComponent<AudioSource>();
-                voiceSources1.Add(i);
+                source = gameObject.AddComponent<AudioSource>();
+                voiceSources1.Add(source);
             }
             else
             {
@@ -161,17 +161,17 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
             }
         }
 
-        i.clip = voiceDict1[voiceName];
-        i.volume = DataManager.Instance.volumeVoice / 100f;
+        source.clip = voiceDict1[voiceName];
+        source.volume = DataManager.Instance.volumeVoice / 100f;
 
         if (blOneShot)
         {
-            i.Stop();
-            i.PlayOneShot(i.clip);
+            source.Stop();
+            source.PlayOneShot(source.clip);
         }
         else
         {
-            i.Play();
+            source.Play();
         }
     }
 
@@ -197,14 +197,14 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
     public void PlayVOICE2(string voiceName, bool blOneShot)
     {
         if (!voiceDict2.ContainsKey(voiceName)) AudioResourceAdd(ref voiceDict2, voiceName, "Sounds/Voice/" + voiceName);
-        var i = voiceSources2.FirstOrDefault(s => !s.isPlaying);
+        var source = voiceSources2.FirstOrDefault(s => !s.isPlaying);
 
-        if (i == null)
+        if (source == null)
         {
             if (voiceSources2.Count < MaxVOICE)
             {
-                i = gameObject.AddComponent<AudioSource>();
-                voiceSources2.Add(i);
+                source = gameObject.AddComponent<AudioSource>();
+                voiceSources2.Add(source);
             }
             else
             {
@@ -213,17 +213,17 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
             }
         }
 
-        i.clip = voiceDict2[voiceName];
-        i.volume = DataManager.Instance.volumeVoice / 100f;
+        source.clip = voiceDict2[voiceName];
+        source.volume = DataManager.Instance.volumeVoice / 100f;
 
         if (blOneShot)
         {
-            i.Stop();
-            i.PlayOneShot(i.clip);
+            source.Stop();
+            source.PlayOneShot(source.clip);
         }
         else
         {
-            i.Play();
+            source.Play();
         }
     }
 
@@ -249,14 +249,14 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
     public void PlayVOICE3(string voiceName, bool blOneShot)
     {
         if (!voiceDict3.ContainsKey(voiceName)) AudioResourceAdd(ref voiceDict3, voiceName, "Sounds/Voice/" + voiceName);
-        var i = voiceSources3.FirstOrDefault(s => !s.isPlaying);
+        var source = voiceSources3.FirstOrDefault(s => !s.isPlaying);
 
-        if (i == null)
+        if (source == null)
         {
             if (voiceSources3.Count < MaxVOICE)
             {
-                i = gameObject.AddComponent<AudioSource>();
-                voiceSources3.Add(i);
+                source = gameObject.AddComponent<AudioSource>();
+                voiceSources3.Add(source);
             }
             else
             {
@@ -265,17 +265,17 @@ public class AudioManager : SingletonMonoBehaviour<AudioManager>
             }
         }
 
-        i.clip = voiceDict3[voiceName];
-        i.volume = DataManager.Instance.volumeVoice / 100f;
+        source.clip = voiceDict3[voiceName];
+        source.volume = DataManager.Instance.volumeVoice / 100f;
 
         if (blOneShot)
         {
-            i.Stop();
-            i.PlayOneShot(i.clip);
+            source.Stop();
+            source.PlayOneShot(source.clip);
         }
         else
         {
-            i.Play();
+            source.Play();
         }
     }
 

@@ -50,6 +50,6 @@ public class DataManager : SingletonMonoBehaviour<DataManager> {
 
 	// ショット強化数: InterviewPow flags at 1
 	public int getGrowth() {
-		return SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("InterviewPow", 1.ToString());
+		return SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("InterviewPow", "1");
 	}
 }

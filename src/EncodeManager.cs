@@ -42,10 +42,9 @@ public class EncodeManager : SingletonMonoBehaviour<EncodeManager> {
 
 
 				//変換し終わったバイト値から文字列を取得します。 
-				string retStr = destUTF8.GetString(destBytes);
+				return destUTF8.GetString(destBytes);
 					
 			//以上です。 
-			return retStr;
 		}
 
 
@@ -56,8 +55,7 @@ public class EncodeManager : SingletonMonoBehaviour<EncodeManager> {
 			{
 				byte[] bytes = Encoding.UTF8.GetBytes(src);
 				byte[] destBytes = Encoding.Convert(Encoding.UTF8, destEnc, bytes);
-				string ret = destEnc.GetString(destBytes);
-				return ret;
+				return destEnc.GetString(destBytes);
 			}
 	
 	

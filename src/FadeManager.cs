@@ -8,9 +8,9 @@ using System.Collections;
 public class FadeManager : SingletonMonoBehaviour<FadeManager> {
 
 	/// <summary>
-	/// Holds whichever panel color was loaded last, not only black.
+	/// Holds whichever panel color was loaded last.
 	/// </summary>
-	private Texture2D blackTexture;
+	private Texture2D fadeTexture;
 
 	private float fadeAlpha = 0;
 
@@ -27,7 +27,7 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager> {
 		
 		// Only alpha is set, so the panel keeps its own color.
 		GUI.color = new Color (1, 1, 1, fadeAlpha);
-		GUI.DrawTexture(new Rect (0, 0, Screen.width, Screen.height), blackTexture);
+		GUI.DrawTexture(new Rect (0, 0, Screen.width, Screen.height), fadeTexture);
 	}
 
 	public void LoadLevel( string scene, string strFadeColor, float interval ) {
@@ -41,7 +41,7 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager> {
 	/// </summary>
 	private void setColorTexture(string strFadeColor) {
 		SingletonMonoBehaviour<OtherManager>.Instance.resourceLoadCheck("Images/Common/panel_" + strFadeColor);
-		blackTexture = Resources.Load ("Images/Common/panel_" + strFadeColor, typeof (Texture2D)) as Texture2D;
+		fadeTexture = Resources.Load ("Images/Common/panel_" + strFadeColor, typeof (Texture2D)) as Texture2D;
 	}
 
 

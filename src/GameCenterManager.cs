@@ -11,7 +11,7 @@ public class GameCenterManager : SingletonMonoBehaviour<GameCenterManager>
 {
 
     // 認証に利用するコールバッククラス
-    private static System.Action<bool> bz;
+    private static System.Action<bool> authCallback;
 
 	// Use this for initialization
 	void Start () {

@@ -21,8 +21,8 @@ public class GetBuildDateTime : MonoBehaviour {
             // Build is the day count after the base date below, and Revision counts two-second
             // steps, so Revision 21600 adds 43200 s, which is 12:00:00 UTC.
             int dayCount = version.Build;
-            int halfSecCount = version.Revision * 2;
-            DateTime dateTime = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddDays(dayCount).AddSeconds(halfSecCount);
+            int seconds = version.Revision * 2;
+            DateTime dateTime = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddDays(dayCount).AddSeconds(seconds);
 
             return dateTime.ToString("yyyy/MM/dd HH:mm:ss");
 

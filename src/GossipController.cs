@@ -21,16 +21,16 @@ public class GossipController : MonoBehaviour{
 		// test and the same bounds.
 		csvActiveGossip = new string[getActiveGossipCount()];
 
-		var temp = 0;
-		var array = 0;
+		var gossipId = 0;
+		var activeIndex = 0;
 		// Loops to GetUpperBound(0) exclusive, so the table's last row is never examined; every
 		// loop in this class skips it alike.
 		for(var i = 0; i < csvTableGossip.GetUpperBound(0); i++){
-			if( int.TryParse(csvTableGossip[i, 0], out temp) ){
+			if( int.TryParse(csvTableGossip[i, 0], out gossipId) ){
 				// Stored as the reparsed number, so an id like "007" becomes "7" and will no
 				// longer equal the raw cell in the checks below.
-				csvActiveGossip[array] = temp.ToString();
-				array++;
+				csvActiveGossip[activeIndex] = gossipId.ToString();
+				activeIndex++;
 			}
 		}
 	}
@@ -59,19 +59,17 @@ public class GossipController : MonoBehaviour{
 	}
 
 	private string getActiveGossipSimple() {
-		string returnStr = string.Empty;
 		// Throws if no row had a numeric id, because the array is then empty.
-		returnStr = csvActiveGossip[Random.Range(0, csvActiveGossip.GetUpperBound(0) + 1)];
-		return returnStr;
+		return csvActiveGossip[Random.Range(0, csvActiveGossip.GetUpperBound(0) + 1)];
 	}
 
 	private int getActiveGossipCount() {
 		int count = 0;
-		var temp = 0;
+		var gossipId = 0;
 		
 		//Gossips.CSV →　ActiveColの数を数え、配列にその数を割り当てる
 		for(var i = 0; i < csvTableGossip.GetUpperBound(0); i++){
-			if( int.TryParse(csvTableGossip[i, 0], out temp) ){
+			if( int.TryParse(csvTableGossip[i, 0], out gossipId) ){
 				count++;
 			}
 		}
@@ -80,7 +78,6 @@ public class GossipController : MonoBehaviour{
 	}
 
 	private bool gossipRelationCheck(string simplyId) {
-		bool returnBool = false;
 		for(var i = 0; i < csvTableGossip.GetUpperBound(0); i++){
 			if( simplyId == csvTableGossip[i, 0] ){
 				// "0" means no prerequisite; otherwise the line is allowed only once the gossip
@@ -97,12 +94,12 @@ public class GossipController : MonoBehaviour{
 			}
 		}
 		// Reached only when the id is not found, which blocks the line.
-		return returnBool;
+		return false;
 	}
 
 	private bool gossipProgressCheck(string simplyId) {
 		var target = 0;
-		var temp = 0;
+		var gossipId = 0;
 		var calcNow = 0;
 		
 		for(var i = 0; i < csvTableGossip.GetUpperBound(0); i++){
@@ -111,10 +108,10 @@ public class GossipController : MonoBehaviour{
 				target = i;
 			}
 			
-			if( int.TryParse(csvTableGossip[i, 0], out temp) ){
-				var sslKeySaveKey = "Gossip" + temp;
-				var loadWord = SingletonMonoBehaviour<SaveManager>.Instance.loadInt(sslKeySaveKey);
-				if( loadWord == GOSSIP_FIND ){ calcNow++; }
+			if( int.TryParse(csvTableGossip[i, 0], out gossipId) ){
+				var saveKey = "Gossip" + gossipId;
+				var savedValue = SingletonMonoBehaviour<SaveManager>.Instance.loadInt(saveKey);
+				if( savedValue == GOSSIP_FIND ){ calcNow++; }
 			}
 		}
 

@@ -28,22 +28,22 @@ public class IOTextManager : SingletonMonoBehaviour<IOTextManager> {
 
 
 
-		StreamWriter sr = fileInfo.AppendText();
-		sr.WriteLine (dataText);
-		sr.Flush ();
-		sr.Close ();
+		StreamWriter sw = fileInfo.AppendText();
+		sw.WriteLine (dataText);
+		sw.Flush ();
+		sw.Close ();
 
 		
 	}
 
 
 	// Text　読込
-	public string ReadText( string _text){
+	public string ReadText( string relativePath){
 
 		string str = string.Empty;
 
-		// _text is joined directly to dataPath, so it needs its own leading separator.
-		FileInfo fi = new FileInfo(Application.dataPath + _text);
+		// relativePath is joined directly to dataPath, so it needs its own leading separator.
+		FileInfo fi = new FileInfo(Application.dataPath + relativePath);
 
 		StreamReader sr = new StreamReader(fi.OpenRead());
 		

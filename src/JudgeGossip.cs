@@ -20,11 +20,11 @@ public class JudgeGossip : MonoBehaviour {
 	public int judgeGossip(string[,] _csvTableGossip){
 		csvTableGossip=_csvTableGossip;
 		bool judgeCheck=false;
-		int rand=getRandIndex(0);
-		string loadSaveId = "Gossip" + rand.ToString();
-		string loadSaveIdNew = "GossipNew" + rand.ToString();
+		int gossipId=getRandGossipId(0);
+		string loadSaveId = "Gossip" + gossipId.ToString();
+		string loadSaveIdNew = "GossipNew" + gossipId.ToString();
 		int gossipRow_from_ID 
-                = SingletonMonoBehaviour<CsvManager>.Instance.Id2Row(csvTableGossip, 0, rand.ToString());
+                = SingletonMonoBehaviour<CsvManager>.Instance.Id2Row(csvTableGossip, 0, gossipId.ToString());
 		// A saved value of 0 means not yet seen; only an unseen pick can pass.
 		if( SingletonMonoBehaviour<SaveManager>.Instance.loadInt(loadSaveId, false) == 0) {
 			judgeCheck = true;
@@ -45,31 +45,31 @@ public class JudgeGossip : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Returns a gossip ID, not a row. It retries recursively on a blank or failing cell. After
+	/// Returns a gossip ID. It retries recursively on a blank or failing cell. After
 	/// three attempts, or on a first play, it falls back to the row holding ID 1002, so recursion
 	/// ends as long as that row reads cleanly.
 	/// </summary>
-	public int getRandIndex(int count){
+	public int getRandGossipId(int count){
 		count++;
-		int ret=SingletonMonoBehaviour<CsvManager>.Instance.Id2Row(csvTableGossip, 0, 1002.ToString());
+		int ret=SingletonMonoBehaviour<CsvManager>.Instance.Id2Row(csvTableGossip, 0, "1002");
 		if(count<4 && !firstPlayCheck()){
 			// Random.Range with int bounds excludes the max, and GetUpperBound(0) is the last
 			// index, so the last row is never picked.
-			ret=(int)Random.Range(0, csvTableGossip.GetUpperBound(0));
+			ret=Random.Range(0, csvTableGossip.GetUpperBound(0));
 		}
 		try {
-			string str1= csvTableGossip[ret, 0];
-			if(str1==string.Empty){
+			string idCell= csvTableGossip[ret, 0];
+			if(idCell==string.Empty){
 				Debug.Log("!!! Random Id get Empty. Try Agein!");
-				ret=getRandIndex(count);
+				ret=getRandGossipId(count);
 			} 
 			else{
-				ret=int.Parse(str1);
+				ret=int.Parse(idCell);
 			}
 		}
 		catch {
 			Debug.Log("!!! Random Id get Error. Try Agein!");
-			ret=getRandIndex(count);
+			ret=getRandGossipId(count);
 		}
 		return ret;
 	}
@@ -80,9 +80,9 @@ public class JudgeGossip : MonoBehaviour {
 	/// </summary>
 	public bool firstPlayCheck(){
 		bool _ret;
-		int _count0=SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("GossipNew", 1.ToString());
-		int _count1=SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("GossipNew", 2.ToString());
-		if(_count0==1 && _count1==0 ){
+		int newCount=SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("GossipNew", "1");
+		int readCount=SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("GossipNew", "2");
+		if(newCount==1 && readCount==0 ){
 			_ret=true;
 		} 
 		else {
@@ -94,8 +94,8 @@ public class JudgeGossip : MonoBehaviour {
 	private bool judgeGossipProgressCheck(int gossipRow_from_ID){
 		
 		bool judgeCheck=false;
-		int _count0=SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("GossipNew", 1.ToString());
-		int _count1=SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("GossipNew", 2.ToString());
+		int newCount=SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("GossipNew", "1");
+		int readCount=SingletonMonoBehaviour<SaveManager>.Instance.saveFlagCount("GossipNew", "2");
 		// Column 8 holds the number of GossipNew flags with value 1 or 2 needed. 0 means no
 		// requirement, e.g. 3 passes once the two counts add to 3 or more.
 		int necessaryCount=int.Parse(csvTableGossip[gossipRow_from_ID,8]);
@@ -104,7 +104,7 @@ public class JudgeGossip : MonoBehaviour {
 		if(necessaryCount==0){
 			judgeCheck=true;
 		}
-		else if(_count0+_count1>=necessaryCount){
+		else if(newCount+readCount>=necessaryCount){
 			judgeCheck=true;
 		}
 		else {
@@ -113,13 +113,13 @@ public class JudgeGossip : MonoBehaviour {
 		return judgeCheck;
 	}
 	
-	private bool judgeGossipRrelationCheck(int randStringIndex){
+	private bool judgeGossipRrelationCheck(int gossipRow){
 		// 関係チェック
 		bool judgeCheck=false;
 		// Column 9 names a prerequisite gossip ID; "0" means none. Otherwise that ID's GossipNew
 		// value must be 1 or 2.
-		if (csvTableGossip[randStringIndex, 9] != "0") {
-			int loadDataInt = SingletonMonoBehaviour<SaveManager>.Instance.loadInt("GossipNew" + csvTableGossip[randStringIndex, 9], false);
+		if (csvTableGossip[gossipRow, 9] != "0") {
+			int loadDataInt = SingletonMonoBehaviour<SaveManager>.Instance.loadInt("GossipNew" + csvTableGossip[gossipRow, 9], false);
 			if (loadDataInt == 1 || loadDataInt == 2) {
 				judgeCheck = true;
 				Debug.Log("Relation OK!!");

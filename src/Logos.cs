@@ -17,8 +17,8 @@ public class Logos : MonoBehaviour {
 	private string sortingLayer = string.Empty;
 	private int sortingLayerOrder;
 	private float fadeTimeSecond;
-	private float waitTimeSecond;
-	private float dispTimeSecond = -1;
+	private float waitFrames;
+	private float dispFrames = -1;
 	private float routate;
 	private float way;
 	private float moveCount;
@@ -28,12 +28,11 @@ public class Logos : MonoBehaviour {
 	}
 
 	void Update () {
-		// dispTimeSecond counts frames, not seconds: it drops by one per Update, so at 60 fps a 2
-		// s wait plus 3 s display lasts 300 frames. The -1 default keeps an uninitialised logo
-		// alive.
-		if (dispTimeSecond > 0) {
-			dispTimeSecond--;
-			if (dispTimeSecond <= 0) {
+		// dispFrames drops by one per Update, so at 60 fps a 2 s wait plus 3 s display lasts 300
+		// frames. The -1 default keeps an uninitialised logo alive.
+		if (dispFrames > 0) {
+			dispFrames--;
+			if (dispFrames <= 0) {
 				Destroy(gameObject);
 			}
 		}
@@ -75,9 +74,9 @@ public class Logos : MonoBehaviour {
 		sortingLayerOrder = _sortingLayerOrder;
 		fadeTimeSecond = _fadeTimeSecond;
 		// Seconds become frames at an assumed 60 fps: 1.5 s gives 90 frames. Display time includes
-		// the wait, so the logo is destroyed dispTimeSecond after it appears.
-		waitTimeSecond = _waitTimeSecond * 60;
-		dispTimeSecond = (_waitTimeSecond + _dispTimeSecond) * 60;
+		// the wait, so the logo is destroyed _dispTimeSecond after it appears.
+		waitFrames = _waitTimeSecond * 60;
+		dispFrames = (_waitTimeSecond + _dispTimeSecond) * 60;
 		strVoice = _strVoice;
 
 		// Sf4ReadyLogo Exec
@@ -89,7 +88,7 @@ public class Logos : MonoBehaviour {
 		float cnt = 0;
 		// One frame per loop, so the wait is in frames and follows the real frame rate, not wall
 		// time.
-		while (cnt < waitTimeSecond) {
+		while (cnt < waitFrames) {
 			cnt++;
 			yield return 0;
 		}
@@ -140,8 +139,8 @@ public class Logos : MonoBehaviour {
 		sortingLayer = _sortingLayer;
 		sortingLayerOrder = _sortingLayerOrder;
 		fadeTimeSecond = _fadeTimeSecond;
-		waitTimeSecond = _waitTimeSecond * 60;
-		dispTimeSecond = (_waitTimeSecond + _dispTimeSecond) * 60;
+		waitFrames = _waitTimeSecond * 60;
+		dispFrames = (_waitTimeSecond + _dispTimeSecond) * 60;
 		routate = _routate;
 		way = _way;
 		moveCount = _moveCount;
@@ -154,7 +153,7 @@ public class Logos : MonoBehaviour {
 		// Wait
 		float cnt = 0;
 		// Same frame-counted wait as sf4ReadyExec; this path plays no fade and no voice.
-		while (cnt < waitTimeSecond) {
+		while (cnt < waitFrames) {
 			cnt++;
 			yield return 0;
 		}

@@ -34,8 +34,8 @@ public class NewGossip : MonoBehaviour
     {
     }
     //初期化処理まとめ
-    //引数：通知を表示したい箇所、徴の数
-    public void initGossip(Vector3 gosPos,int numNewGossip)
+    //引数：通知を表示したい箇所、ゴシップ表の行
+    public void initGossip(Vector3 gosPos,int gossipRow)
     {
         //CsvのDataファイル群をメモリへ展開（最新記事）
         csvTableGossip = SingletonMonoBehaviour<CsvManager>.Instance.getCsv2Array("Csv/csv_Utf8/Gossips");
@@ -44,9 +44,8 @@ public class NewGossip : MonoBehaviour
         // and 13), so the order of creation does not decide which one draws on top.
         makeBaseObject(gosPos);
         makeMessageObject();
-        // numNewGossip is used as a row index into the gossip table, not as a count, so it must
-        // name an existing row.
-        makeMessageTitle(numNewGossip);
+        // gossipRow must name an existing row of the gossip table.
+        makeMessageTitle(gossipRow);
         makeOkButton(gosPos);
         makeGirl();
         makeHukidashi();

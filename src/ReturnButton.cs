@@ -24,11 +24,11 @@ public class ReturnButton : MonoBehaviour
 	{
 		// The object is renamed so other code can find it by this fixed name; two such buttons
 		// would share it.
-		base.gameObject.name = "goReturnButton";
+		gameObject.name = "goReturnButton";
 
 		//ボタンのアニメーションを初期化
-		base.gameObject.AddComponent<ButtonPanel>().initJumpButton(
-			base.gameObject.name,
+		gameObject.AddComponent<ButtonPanel>().initJumpButton(
+			gameObject.name,
 			"Images/button_return",
 		new Vector3(_posX, _posY, 0),
 			new Vector3(1, 1, 0),
@@ -38,6 +38,6 @@ public class ReturnButton : MonoBehaviour
 			strScene);
 
 		//バネ無し
-		base.gameObject.GetComponent<ButtonPanel>().rappidPermission = true;
+		gameObject.GetComponent<ButtonPanel>().rappidPermission = true;
 	}
 }

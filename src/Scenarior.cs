@@ -37,9 +37,6 @@ public class Scenarior : MonoBehaviour
 		float _posY,
 		string strText)
 	{
-		int fsize = textSize;
-		int fsize2 = fsize;
-
 		//汚しが無い版を表示するスタート位置
 		float posX = (_posX / 640.0f);
 		float posY = ((1136.0f - _posY) / 1136.0f);
@@ -49,16 +46,16 @@ public class Scenarior : MonoBehaviour
 		float bloPosY = (borderWise / 1136.0f);
 
 		//汚し文字
-		makeScenarior(goName + "1", fsize, outColor, lineSpase, new Vector3(posX + bloPosX, posY, 0), strText);
-		makeScenarior(goName + "2", fsize, outColor, lineSpase, new Vector3(posX - bloPosX, posY, 0), strText);
-		makeScenarior(goName + "3", fsize, outColor, lineSpase, new Vector3(posX, posY + bloPosY, 0), strText);
-		makeScenarior(goName + "4", fsize, outColor, lineSpase, new Vector3(posX, posY - bloPosY, 0), strText);
-		makeScenarior(goName + "5", fsize, outColor, lineSpase, new Vector3(posX + bloPosX, posY + bloPosY, 0), strText);
-		makeScenarior(goName + "6", fsize, outColor, lineSpase, new Vector3(posX + bloPosX, posY - bloPosY, 0), strText);
-		makeScenarior(goName + "7", fsize, outColor, lineSpase, new Vector3(posX - bloPosX, posY + bloPosY, 0), strText);
-		makeScenarior(goName + "8", fsize, outColor, lineSpase, new Vector3(posX - bloPosX, posY - bloPosY, 0), strText);
+		makeScenarior(goName + "1", textSize, outColor, lineSpase, new Vector3(posX + bloPosX, posY, 0), strText);
+		makeScenarior(goName + "2", textSize, outColor, lineSpase, new Vector3(posX - bloPosX, posY, 0), strText);
+		makeScenarior(goName + "3", textSize, outColor, lineSpase, new Vector3(posX, posY + bloPosY, 0), strText);
+		makeScenarior(goName + "4", textSize, outColor, lineSpase, new Vector3(posX, posY - bloPosY, 0), strText);
+		makeScenarior(goName + "5", textSize, outColor, lineSpase, new Vector3(posX + bloPosX, posY + bloPosY, 0), strText);
+		makeScenarior(goName + "6", textSize, outColor, lineSpase, new Vector3(posX + bloPosX, posY - bloPosY, 0), strText);
+		makeScenarior(goName + "7", textSize, outColor, lineSpase, new Vector3(posX - bloPosX, posY + bloPosY, 0), strText);
+		makeScenarior(goName + "8", textSize, outColor, lineSpase, new Vector3(posX - bloPosX, posY - bloPosY, 0), strText);
 		//本体
-		makeScenarior(goName, fsize2, inColor, lineSpase, new Vector3(posX, posY, 0.01f), strText);
+		makeScenarior(goName, textSize, inColor, lineSpase, new Vector3(posX, posY, 0.01f), strText);
 
 	}
 
@@ -102,9 +99,8 @@ public class Scenarior : MonoBehaviour
 	/// This relies on the child names goName plus 1 to 8 that initScenarior created; a missing name
 	/// makes Find return null and the call throw.
 	/// </summary>
-	public void changeText(string objName, int _fontSize, string strText)
+	public void changeText(string objName, int fontSize, string strText)
 	{
-		int fontSize = _fontSize;
 		GameObject.Find(objName).GetComponent<GUIText>().text = strText;
 		GameObject.Find(objName).GetComponent<GUIText>().fontSize = fontSize;
 		for (int i = 1; i < 9; i++)

@@ -23,7 +23,7 @@ public class SceneTitle : MonoBehaviour
 		string strtext)
 	{
 		// ゲームオブジェクトの名前
-		base.gameObject.name = "SceneTitle";
+		gameObject.name = "SceneTitle";
 
 		//----------------------------------------------------------
 		//SceneTitleパネルの設定
