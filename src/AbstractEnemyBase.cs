@@ -19,7 +19,7 @@ public class AbstractEnemyBase : MonoBehaviour
 	public float             enemyVital       = 0;       //このオブジェクトの耐久力
 	public float             enemyRadian      = 0;       //このオブジェクトの角度（ラジアン）
 	public float             enemySpeed       = 0;       //このオブジェクトの速度
-	private int              eyonicBlastHitFlag = 0;     // エイオン砲の判定をするカウンター
+	private int              eyonicBlastHitCount = 0;    // エイオン砲の判定をするカウンター
 
     public GameObject        enemySpriteObject;          //このオブジェクトの有するSPRITE
 	public float             sortingOrderOffset;         //ソートオーダー時の+-加算オフセット
@@ -153,9 +153,9 @@ public class AbstractEnemyBase : MonoBehaviour
     {
         // The blast overlaps for many frames in a row, so damage lands only on every
         // EYONIC_BLAST_HIT_INTERVAL-th stay call. With 4, calls 4, 8 and 12 deal damage.
-        eyonicBlastHitFlag ++;
+        eyonicBlastHitCount ++;
 
-        if(  eyonicBlastHitFlag % EYONIC_BLAST_HIT_INTERVAL == 0  ) {  //4回毎に判定
+        if(  eyonicBlastHitCount % EYONIC_BLAST_HIT_INTERVAL == 0  ) {  //4回毎に判定
             // Only a blast whose centre is below the enemy counts as a hit.
             if( collision.gameObject.transform.position.y < this.gameObject.transform.position.y ) {
              hit( collision.gameObject.GetComponent<EyeonicBlastStg>().shotPower );     //当たったら被験体の威力に則って敵にダメージを与えr
@@ -193,7 +193,7 @@ public class AbstractEnemyBase : MonoBehaviour
         }
 
         // Degrees to radians: 90 becomes about 1.5708.
-        enemyRadian = _C_ANG360 * 0.017453292f;
+        enemyRadian = _C_ANG360 * Mathf.Deg2Rad;
         enemySpeed = _C_SPEED;
 
         opt1 = _C_OPT1;
@@ -223,7 +223,7 @@ public class AbstractEnemyBase : MonoBehaviour
                 // Kinematic, so physics does not move the body; movement comes from code, while
                 // the trigger still reports hits.
                 this.gameObject.GetComponent<Rigidbody2D>().isKinematic = true;
-                this.gameObject.layer = 12;
+                this.gameObject.layer = (int)GameLib.LAYERS.Enemy;
             }else{
 			    this.gameObject.layer = 8;
             }
@@ -350,11 +350,11 @@ public class AbstractEnemyBase : MonoBehaviour
         if(intEnemyKind == KIND_MIDDLE ){
 			// Killing a mid-boss or boss moves the stage controller to a new phase and resets its
 			// progress counter.
-			goSC.GetComponent<StageController>().fase  = 31;
+			goSC.GetComponent<StageController>().fase  = StageController.FASE_HARF_SECOND_DEMO;
 			goSC.GetComponent<StageController>().sinkou = 0;
         }
         if(intEnemyKind == KIND_BOSS ){
-			goSC.GetComponent<StageController>().fase  = 51;
+			goSC.GetComponent<StageController>().fase  = StageController.FASE_STAGE_CLEAR_DEMO;
 			goSC.GetComponent<StageController>().sinkou = 0;
         }
       }
@@ -376,9 +376,7 @@ public class AbstractEnemyBase : MonoBehaviour
 		float dy = objAimTarget.transform.position.y - _pos.y;  
 		// The angle runs from the given point to the player object "goSideFlicker", in the range
 		// -pi..pi.
-		float rad = Mathf.Atan2(dy, dx);
-
-		return rad;
+		return Mathf.Atan2(dy, dx);
 	}
 	public float GetAim360( )
     {

@@ -71,8 +71,8 @@ public class BombController : MonoBehaviour
             {
                 // 3回に一回作成
                 Vector3 ajastPos = new Vector3(goPos.x + UnityEngine.Random.Range(-1.0f * sizeX, sizeX), goPos.y + UnityEngine.Random.Range(-1.0f * sizeY, sizeY), 0.0f);
-                GameObject goBombFirst = new GameObject();
-                goBombFirst.AddComponent<Bomb>().init(ajastPos, bombScale);
+                GameObject goBomb = new GameObject();
+                goBomb.AddComponent<Bomb>().init(ajastPos, bombScale);
 
                 // 作った数を記録
                 bombCount++;

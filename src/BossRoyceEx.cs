@@ -106,7 +106,7 @@ public class BossRoyceEx : AbstractEnemyBase
 		if( moveCount % 100 == 0 && moveCount > 100 ) {
             SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("_gachiyo_doka", false);
 			GameObject goTmp  = new GameObject();
-			goTmp.AddComponent<GoldBullion>().initAbs("goGoldBullion",0,"Images/stg/stg_GoldBullion", shotPos.x,shotPos.x , shotPos.y,shotPos.y ,0 ,0 , 1,1,0 , 0, 0.5f, 0 , 150 , 0 , 0 , 0, 0, 0 , 0 , "");
+			goTmp.AddComponent<GoldBullion>().initAbs("goGoldBullion",KIND_ZAKO,"Images/stg/stg_GoldBullion", shotPos.x,shotPos.x , shotPos.y,shotPos.y ,0 ,0 , 1,1,0 , 0, 0.5f, 0 , GoldBullion.ENEMY_VITAL , 0 , 0 , 0, 0, 0 , 0 , "");
 			goTmp.GetComponent<GoldBullion>().init();
 		}
 	}

@@ -71,9 +71,9 @@ public class BossSaurus : AbstractEnemyBase
 
 	public void makeShot2(Vector3 _pos)
 	{
-		float shotRad = 270 + Random.Range(-5f,5f);
+		float shotAngle = 270 + Random.Range(-5f,5f);
 		GameObject goTmp  = new GameObject();
-		goTmp.AddComponent<EnemyShot2>().init( _pos , 0.15f,1.0f , shotRad);
+		goTmp.AddComponent<EnemyShot2>().init( _pos , 0.15f,1.0f , shotAngle);
     }
 
 	/// <summary>

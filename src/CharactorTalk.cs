@@ -32,27 +32,27 @@ public class CharactorTalk : AbstractEnemyBase {
 	public override void move ()
 	{
 		// opt2 is the frame count at which the entry motion is stopped.
-		if (moveCount == base.opt2)
+		if (moveCount == opt2)
 		{
-			Destroy (base.gameObject.GetComponent<PlusMove>());
+			Destroy (gameObject.GetComponent<PlusMove>());
 		}
-		if (moveCount == base.opt3)
+		if (moveCount == opt3)
 		{
 			// Slides 6 further outward on its own side, which takes it past x = ±8 where it is
 			// destroyed.
 			float plusX = 6f;
-			if (base.gameObject.transform.position.x < 0f)
+			if (gameObject.transform.position.x < 0f)
 			{
 				plusX = -6f;
 			}
-			base.gameObject.AddComponent<PlusMoveSlide> ().initMoveUpDown (base.gameObject.transform.position.x+plusX, base.gameObject.transform.position.y, 0.02f);
+			gameObject.AddComponent<PlusMoveSlide> ().initMoveUpDown (gameObject.transform.position.x+plusX, gameObject.transform.position.y, 0.02f);
 		}
-		if (moveCount > base.opt3)
+		if (moveCount > opt3)
 		{
-			if (base.gameObject.transform.position.x > 8f
-				||	 base.gameObject.transform.position.x < -8f)
+			if (gameObject.transform.position.x > 8f
+				||	 gameObject.transform.position.x < -8f)
 			{
-				Destroy (base.gameObject);
+				Destroy (gameObject);
 			}
 		}
 	}
@@ -73,8 +73,8 @@ public class CharactorTalk : AbstractEnemyBase {
 
 		// X grows and Y shrinks toward 1, so the sprite pops from flat-and-tall to normal; at 0.5
 		// it is 0.5 by 1.5.
-		base.gameObject.GetComponent<AbstractEnemyBase>().enemySpriteObject.transform.localScale = new Vector3 (appereScale, 2f-appereScale, 0f);
-		base.gameObject.transform.localScale = new Vector3 (1f, 1f, 0f);
+		gameObject.GetComponent<AbstractEnemyBase>().enemySpriteObject.transform.localScale = new Vector3 (appereScale, 2f-appereScale, 0f);
+		gameObject.transform.localScale = new Vector3 (1f, 1f, 0f);
 	}
 	public void init()
 	{
@@ -101,12 +101,12 @@ public class CharactorTalk : AbstractEnemyBase {
 		}
 		// Snaps to the top or bottom row at y = ±3.68; y = 0 counts as top.
 		this.gameObject.transform.SetPositionY (posSide * 3.68f);
-		((Renderer) base.gameObject.GetComponent<AbstractEnemyBase>().enemySpriteObject.GetComponent<SpriteRenderer> ()).sortingLayerName = "Info";
-		((Renderer) base.gameObject.GetComponent<AbstractEnemyBase>().enemySpriteObject.GetComponent<SpriteRenderer> ()).sortingOrder = 0;
+		gameObject.GetComponent<AbstractEnemyBase>().enemySpriteObject.GetComponent<SpriteRenderer> ().sortingLayerName = "Info";
+		gameObject.GetComponent<AbstractEnemyBase>().enemySpriteObject.GetComponent<SpriteRenderer> ().sortingOrder = 0;
 
-		AudioManager.Instance.PlayVoiceOther (base.opts1, false);
+		AudioManager.Instance.PlayVoiceOther (opts1, false);
 
-		base.gameObject.AddComponent<PlusMove> ().initOsawariSTG ();
+		gameObject.AddComponent<PlusMove> ().initOsawariSTG ();
 	}
 
 

@@ -71,7 +71,7 @@ public class EnemyShot1 : MonoBehaviour
 
 		// Angle is converted to radians for Mathf.Cos/Sin; 270 degrees moves straight down.
 		shotRadian = _angle360 * Mathf.Deg2Rad;
-		gameObject.layer = 14;//RigidBodyとのぶつかり避けを避けるため
+		gameObject.layer = (int)GameLib.LAYERS.EnemyShot;//RigidBodyとのぶつかり避けを避けるため
 		gameObject.tag = tagEnemyShot;
 		
 		flgShotEnable = true;

@@ -69,7 +69,7 @@ public class EnemyShot2 : MonoBehaviour
 		gameObject.GetComponent<AlphaFade>().Init(0, 1, 0.02f ,AlphaFade.PLAY_STYLE.Once);
 		
 		shotRadian = _angle360 * Mathf.Deg2Rad;
-		gameObject.layer = 14;//RigidBodyとのぶつかり避けを避けるため
+		gameObject.layer = (int)GameLib.LAYERS.EnemyShot;//RigidBodyとのぶつかり避けを避けるため
 		gameObject.tag = tagEnemyShot;
 		
 		flgShotEnable = true;

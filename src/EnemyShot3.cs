@@ -29,9 +29,7 @@ public class EnemyShot3 : MonoBehaviour
 		
 		
 		// Returns radians in (-π, π]; Atan2 takes y first.
-		float rad= Mathf.Atan2(deltaY, deltaX);
-
-		return rad;
+		return Mathf.Atan2(deltaY, deltaX);
 	}
 
 
@@ -42,16 +40,14 @@ public class EnemyShot3 : MonoBehaviour
 
 		//爆破ｺｰﾙ
 		var goItemobj = new GameObject();
-		ITEM_CoinController itemSwitchercomp;
-		itemSwitchercomp = goItemobj.AddComponent<ITEM_CoinController>();
-		itemSwitchercomp.init(gameObject.transform.position,2,0.3f,0.3f);
+		ITEM_CoinController coinController = goItemobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,2,0.3f,0.3f);
 
 
 
 		var goBombobj = new GameObject();
-		BombController itemBombcomp;
-		itemBombcomp = goBombobj.AddComponent<BombController>();
-		itemBombcomp.init(gameObject.transform.position, 1);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 1);
 
 
 		//消去

@@ -101,24 +101,24 @@ public class Helicopter: AbstractEnemyBase
 
 	public void imgChange()
 	{
-		SpriteRenderer enemySpriteObject =  gameObject.GetComponent<AbstractEnemyBase>().enemySpriteObject.GetComponent<SpriteRenderer>();
+		SpriteRenderer spriteRenderer =  gameObject.GetComponent<AbstractEnemyBase>().enemySpriteObject.GetComponent<SpriteRenderer>();
 
 
 		// Picks the sprite facing the player; the name check avoids reloading the sprite every
 		// frame.
 		if(gameObject.transform.position.x < goPlayer.transform.position.x)
 		{
-			if(enemySpriteObject.sprite.name != "stg_helicopter")
+			if(spriteRenderer.sprite.name != "stg_helicopter")
 			{
-				enemySpriteObject.sprite = OtherManager.Instance.SpriteLoader("Images/stg/stg_helicopter");
+				spriteRenderer.sprite = OtherManager.Instance.SpriteLoader("Images/stg/stg_helicopter");
 			}
 
 		}
 		else
 		{
-			if(enemySpriteObject.sprite.name != "stg_helicopter2")
+			if(spriteRenderer.sprite.name != "stg_helicopter2")
 			{
-				enemySpriteObject.sprite = OtherManager.Instance.SpriteLoader("Images/stg/stg_helicopter2");
+				spriteRenderer.sprite = OtherManager.Instance.SpriteLoader("Images/stg/stg_helicopter2");
 
 			}
 		}
@@ -142,16 +142,14 @@ public class Helicopter: AbstractEnemyBase
 
 		//爆破ｺｰﾙ
 		var goheliobj = new GameObject();
-		ITEM_CoinController heliSwitchercomp;
-		heliSwitchercomp = goheliobj.AddComponent<ITEM_CoinController>();
-		heliSwitchercomp.init(gameObject.transform.position,0, 0.65f,0.65f);
+		ITEM_CoinController coinController = goheliobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,SCORE, 0.65f,0.65f);
 
 
 
 		var goBombobj = new GameObject();
-		BombController heliBombcomp;
-		heliBombcomp = goBombobj.AddComponent<BombController>();
-		heliBombcomp.init(gameObject.transform.position, 7, 1.0f,1.0f);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 7, 1.0f,1.0f);
 
 
 		//消去
@@ -196,15 +194,13 @@ public class HumanGreen: AbstractEnemyBase
 
 		//爆破ｺｰﾙ
 		var goCoinobj = new GameObject();
-		ITEM_CoinController itemSwitchercomp;
-		itemSwitchercomp = goCoinobj.AddComponent<ITEM_CoinController>();
-		itemSwitchercomp.init(gameObject.transform.position,SCORE,0,0);
+		ITEM_CoinController coinController = goCoinobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,SCORE,0,0);
 
 
 		var goBombobj = new GameObject();
-		BombController bombComponent;
-		bombComponent = goBombobj.AddComponent<BombController>();
-		bombComponent.init(gameObject.transform.position, 1,0,0);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 1,0,0);
 
 
 		//消去
@@ -259,15 +255,13 @@ public class HumanNormal: AbstractEnemyBase
 
 		//爆破ｺｰﾙ
 		var goCoinobj = new GameObject();
-		ITEM_CoinController itemSwitchercomp;
-		itemSwitchercomp = goCoinobj.AddComponent<ITEM_CoinController>();
-		itemSwitchercomp.init(gameObject.transform.position,SCORE,0,0);
+		ITEM_CoinController coinController = goCoinobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,SCORE,0,0);
 
 
 		var goBombobj = new GameObject();
-		BombController bombComponent;
-		bombComponent = goBombobj.AddComponent<BombController>();
-		bombComponent.init(gameObject.transform.position, 1,0,0);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 1,0,0);
 
 
 		//消去
@@ -303,22 +297,19 @@ public class HumanRed: AbstractEnemyBase
 		//声
 		bombVoiceGirl();
 
-		var goheliobj = new GameObject();
-		ITEM_SWITCHER itemSwitchercomp;
-		itemSwitchercomp = goheliobj.AddComponent<ITEM_SWITCHER>();
-		itemSwitchercomp.switchItemAppearance(gameObject);
+		var goSwitcher = new GameObject();
+		ITEM_SWITCHER switcher = goSwitcher.AddComponent<ITEM_SWITCHER>();
+		switcher.switchItemAppearance(gameObject);
 
 		//爆破ｺｰﾙ
 		var goCoinobj = new GameObject();
-		ITEM_CoinController itemCoinComponent;
-		itemCoinComponent = goCoinobj.AddComponent<ITEM_CoinController>();
-		itemCoinComponent.init(gameObject.transform.position,SCORE,0,0);
+		ITEM_CoinController coinController = goCoinobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,SCORE,0,0);
 		
 
 		var goBombobj = new GameObject();
-		BombController bombBombcomp;
-		bombBombcomp = goBombobj.AddComponent<BombController>();
-		bombBombcomp.init(gameObject.transform.position, 1,0,0);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 1,0,0);
 		
 
 		//消去
@@ -428,17 +419,15 @@ public class MibBazooka : AbstractEnemyBase
 		AudioManager.Instance.PlayVoiceEnemy(VoiceCode.sys4006b,true);
 
 		//爆破ｺｰﾙ
-		var goMibPistolRifleobj = new GameObject();
-		ITEM_CoinController mibPistolRifleSwitchercomp;
-		mibPistolRifleSwitchercomp = goMibPistolRifleobj.AddComponent<ITEM_CoinController>();
-		mibPistolRifleSwitchercomp.init(gameObject.transform.position,0, 0.3f,0.3f);
+		var goCoin = new GameObject();
+		ITEM_CoinController coinController = goCoin.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,SCORE, 0.3f,0.3f);
 
 
 
 		var goBombobj = new GameObject();
-		BombController mibPistolRifleBombcomp;
-		mibPistolRifleBombcomp = goBombobj.AddComponent<BombController>();
-		mibPistolRifleBombcomp.init(gameObject.transform.position, 1);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 1);
 
 
 		//消去
@@ -537,13 +526,13 @@ public class MibLimousine: AbstractEnemyBase
 	{
 		GameObject obj = new GameObject();
 		obj.AddComponent<MibRifle>().initAbs("goMibRifle"
-		                                     ,ItemCode.NONE
+		                                     ,KIND_ZAKO
 		                                     ,"Images/stg/stg_MibRifle"
 		                                     ,gameObject.transform.position.x + _x,gameObject.transform.position.x + _x
 		                                     ,gameObject.transform.position.y + _y,gameObject.transform.position.y + _y
 		                                     
 		                                     ,0,0,
-		                                     1f,1f,0,0,0.5f,0,15f,0f,0,0,-0.3f,0.01f,0
+		                                     1f,1f,0,0,0.5f,0,MibRifle.ENEMY_VITAL,0f,0,0,-0.3f,0.01f,0
 		                                     ,"");
 		obj.GetComponent<MibRifle>().init();
 		// Set after init so the rifleman's firing cycle starts partway through.
@@ -554,13 +543,13 @@ public class MibLimousine: AbstractEnemyBase
 	{
 		GameObject obj = new GameObject();
 		obj.AddComponent<RiotPolice>().initAbs("goRiotPolice"
-		                                       ,ItemCode.NONE
+		                                       ,KIND_ZAKO
 		                                       ,"Images/stg/stg_RiotPolice"
 		                                       ,gameObject.transform.position.x + _x,gameObject.transform.position.x + _x
 		                                       ,gameObject.transform.position.y + _y,gameObject.transform.position.y + _y
 		                                       
 		                                       ,0,0,
-		                                       1f,1f,0,0,0.5f,0,120f,0f,0,0,-0.3f,0.01f,0
+		                                       1f,1f,0,0,0.5f,0,RiotPolice.ENEMY_VITAL,0f,0,0,-0.3f,0.01f,0
 		                                       ,"");
 		obj.GetComponent<RiotPolice>().init();
 
@@ -592,16 +581,14 @@ public class MibLimousine: AbstractEnemyBase
 
 		//爆破ｺｰﾙ
 		var goMibLimousineobj = new GameObject();
-		ITEM_CoinController mibLimousineSwitchercomp;
-		mibLimousineSwitchercomp = goMibLimousineobj.AddComponent<ITEM_CoinController>();
-		mibLimousineSwitchercomp.init(gameObject.transform.position,0, 0.65f,0.65f);
+		ITEM_CoinController coinController = goMibLimousineobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,SCORE, 0.65f,0.65f);
 
 
 
 		var goBombobj = new GameObject();
-		BombController mibLimousineBombcomp;
-		mibLimousineBombcomp = goBombobj.AddComponent<BombController>();
-		mibLimousineBombcomp.init(gameObject.transform.position, 7, 1.0f,1.0f);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 7, 1.0f,1.0f);
 
 
 		//消去
@@ -671,16 +658,14 @@ public class MibRifle : AbstractEnemyBase
 
 		//爆破ｺｰﾙ
 		var goItemobj = new GameObject();
-		ITEM_CoinController itemSwitchercomp;
-		itemSwitchercomp = goItemobj.AddComponent<ITEM_CoinController>();
-		itemSwitchercomp.init(gameObject.transform.position,0, 0.3f,0.3f);
+		ITEM_CoinController coinController = goItemobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,SCORE, 0.3f,0.3f);
 
 
 
 		var goBombobj = new GameObject();
-		BombController itemBombcomp;
-		itemBombcomp = goBombobj.AddComponent<BombController>();
-		itemBombcomp.init(gameObject.transform.position, 1);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 1);
 
 
 		//消去
@@ -728,16 +713,14 @@ public class RiotPolice : AbstractEnemyBase
 		AudioManager.Instance.PlayVoiceEnemy(VoiceCode.sys4006b,true);
 		//爆破ｺｰﾙ
 		var goItemobj = new GameObject();
-		ITEM_CoinController itemComp;
-		itemComp = goItemobj.AddComponent<ITEM_CoinController>();
-		itemComp.init(gameObject.transform.position,0, 0.3f,0.3f);
+		ITEM_CoinController coinController = goItemobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,SCORE, 0.3f,0.3f);
 
 
 
 		var goBombobj = new GameObject();
-		BombController itemBombcomp;
-		itemBombcomp = goBombobj.AddComponent<BombController>();
-		itemBombcomp.init(gameObject.transform.position, 1);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 1);
 
 
 		//消去
@@ -754,7 +737,7 @@ public class UFO : AbstractEnemyBase
 	
 	public const string CLASS_NAME = "UFO";
 
-	int SHOT_INtErVAL_MIN = 40;
+	int SHOT_INTERVAL_MIN = 40;
 
 	const int SCORE = 0;
 
@@ -874,7 +857,7 @@ public class UFO : AbstractEnemyBase
 			// gives 40.
 			shotInterval = 100 - (rSC.loop * 15) ;
 			
-			if(shotInterval <  SHOT_INtErVAL_MIN) shotInterval = SHOT_INtErVAL_MIN;
+			if(shotInterval <  SHOT_INTERVAL_MIN) shotInterval = SHOT_INTERVAL_MIN;
 		}
 
 		AudioManager.Instance.PlaySE(SECode.maoudamashii_se_syber01_2 );
@@ -888,16 +871,14 @@ public class UFO : AbstractEnemyBase
 		
 		//爆破ｺｰﾙ
 		var goUFOobj = new GameObject();
-		ITEM_CoinController ufoSwitchercomp;
-		ufoSwitchercomp = goUFOobj.AddComponent<ITEM_CoinController>();
-		ufoSwitchercomp.init(gameObject.transform.position,0, 0.65f,0.65f);
+		ITEM_CoinController coinController = goUFOobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,SCORE, 0.65f,0.65f);
 		
 		
 		
 		var goBombobj = new GameObject();
-		BombController ufoBombcomp;
-		ufoBombcomp = goBombobj.AddComponent<BombController>();
-		ufoBombcomp.init(gameObject.transform.position, 7, 1.0f,1.0f);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 7, 1.0f,1.0f);
 		
 		
 		//消去

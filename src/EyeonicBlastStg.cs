@@ -124,8 +124,8 @@ public class EyeonicBlastStg : MonoBehaviour {
 		// A fake shot every 5th frame, straight up at 90 degrees.
 		if (fakeShotCount % 5 == 0)
 		{
-			GameObject ara = new GameObject ();
-			ara.AddComponent<EyeonicBlastFakeShot> ().initShot (this.gameObject.transform.position, 90f);
+			GameObject goFakeShot = new GameObject ();
+			goFakeShot.AddComponent<EyeonicBlastFakeShot> ().initShot (this.gameObject.transform.position, 90f);
 		}
 	}
 

@@ -95,16 +95,14 @@ public class GoldBullion : AbstractEnemyBase
 
 		//爆破ｺｰﾙ
 		var goItemobj = new GameObject();
-		ITEM_CoinController itemSwitchercomp;
-		itemSwitchercomp = goItemobj.AddComponent<ITEM_CoinController>();
-		itemSwitchercomp.init(gameObject.transform.position,0,0.3f,0.3f);
+		ITEM_CoinController coinController = goItemobj.AddComponent<ITEM_CoinController>();
+		coinController.init(gameObject.transform.position,0,0.3f,0.3f);
 		
 		
 		
 		var goBombobj = new GameObject();
-		BombController itemBombcomp;
-		itemBombcomp = goBombobj.AddComponent<BombController>();
-		itemBombcomp.init(gameObject.transform.position, 1);
+		BombController bombController = goBombobj.AddComponent<BombController>();
+		bombController.init(gameObject.transform.position, 1);
 		
 		
 		//消去

@@ -41,7 +41,7 @@ public class ITEM_Coin : MonoBehaviour {
 		gameObject.GetComponent<CircleCollider2D>().center = new Vector2(0.0f, 0.0f);
 		gameObject.GetComponent<CircleCollider2D>().isTrigger = true;
 		// Layer 15 lets it hit the player layer.
-		gameObject.layer = 15; // Player
+		gameObject.layer = (int)GameLib.LAYERS.ItemGossip;
 		
 		gameObject.AddComponent(typeof(Rigidbody2D));
 		// A non-kinematic body with no gravity, so trigger events fire while the movement comes

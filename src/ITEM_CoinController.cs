@@ -65,8 +65,8 @@ public class ITEM_CoinController : MonoBehaviour {
 				goPos.y + Random.Range(-1.0f * (sizeY), (sizeY)), 0.0f);
 
 			
-			GameObject goCoinFirst = new GameObject();
-			goCoinFirst.AddComponent<ITEM_Coin>().init(ajastPos);	
+			GameObject goCoin = new GameObject();
+			goCoin.AddComponent<ITEM_Coin>().init(ajastPos);	
 			
 			count++;
 			

@@ -57,17 +57,15 @@ public class ITEM_Gossip : MonoBehaviour {
 		gameObject.GetComponent<CircleCollider2D>().center = new Vector2(0.0f, 0.0f);
 		gameObject.GetComponent<CircleCollider2D>().isTrigger = true;
 		// Layer 15 lets it hit the player layer.
-		gameObject.layer = 15; // Player
+		gameObject.layer = (int)GameLib.LAYERS.ItemGossip;
 		
 		gameObject.AddComponent(typeof(Rigidbody2D));
 		gameObject.GetComponent<Rigidbody2D>().gravityScale = 0;
 		gameObject.GetComponent<Rigidbody2D>().isKinematic = false;
 		
-		// These literals match ITEM_X_AJAST_LEFT/RIGHT; changing one without the other splits the
-		// behaviour.
-		if(gameObject.transform.position.x < -2.5f){
+		if(gameObject.transform.position.x < ITEM_X_AJAST_LEFT){
 			moveWay = -1;
-		}else if(gameObject.transform.position.x > 2.5f){
+		}else if(gameObject.transform.position.x > ITEM_X_AJAST_RIGHT){
 			moveWay = 1;
 		}else{
 			moveWay = 0;

@@ -50,27 +50,27 @@ public class Logomy : AbstractEnemyBase
 
                 // 特別処理
                 //ロゴミー消去かつステージ難易度UP直前のテロップが消去されたら
-                if (opt2 == 52.0f)
+                if (opt2 == StageController.FASE_STAGE_NEXT)
                 {
                     // ステージ難易度アップ
                     goSC.GetComponent<StageController>().stage++;
 
                     // テロップの fase , sinkou
-                    goSC.GetComponent<StageController>().fase = 11;
+                    goSC.GetComponent<StageController>().fase = StageController.FASE_HARF_FIRST_DEMO;
                     goSC.GetComponent<StageController>().sinkou = 0;
 
                 }
 
-                // Checked after the opt2 == 52 increment, so leaving stage 3 wraps to stage 1 and
+                // Checked after the FASE_STAGE_NEXT increment, so leaving stage 3 wraps to stage 1 and
                 // adds a loop.
-                if (goSC.GetComponent<StageController>().stage > 3)
+                if (goSC.GetComponent<StageController>().stage > StageController.STAGE_NUM)
                 {
                     // ステージループ
                     goSC.GetComponent<StageController>().loop++;
                     goSC.GetComponent<StageController>().stage = 1;
 
                     // テロップの fase , sinkou
-                    goSC.GetComponent<StageController>().fase = 11;
+                    goSC.GetComponent<StageController>().fase = StageController.FASE_HARF_FIRST_DEMO;
                     goSC.GetComponent<StageController>().sinkou = 0;
 
                 }
