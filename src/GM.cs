@@ -61,10 +61,10 @@ public class GM : MonoBehaviour {
 
 	private void makeReturnButton()
 	{
-		GameObject goAppEndButton = new GameObject ();
-		goAppEndButton.AddComponent<ReturnButton> ().init ("101_Lobby");
-		goAppEndButton.transform.AddPositionX (-2f);
-		goAppEndButton.AddComponent<PlusMoveSlide> ();
+		GameObject goReturnButton = new GameObject ();
+		goReturnButton.AddComponent<ReturnButton> ().init ("101_Lobby");
+		goReturnButton.transform.AddPositionX (-2f);
+		goReturnButton.AddComponent<PlusMoveSlide> ();
 	}
 
 	//補正ボタン準有効化
@@ -120,7 +120,7 @@ public class GM : MonoBehaviour {
 			yield return 0;
 		}
 		//ゲーム開始
-		gameState = 1;
+		gameState = (int)GAME_STATE.MODE_MAIN;
 	}
 	//ゲーム終了を遅延させるコルーチン
 	public IEnumerator endGameReserve(float timeSecond)
@@ -154,10 +154,10 @@ public class GM : MonoBehaviour {
 	{
 		// Capital is capped at int max minus 10000 before adding, so a score up to 10000 cannot
 		// overflow it.
-		if (SingletonMonoBehaviour<SaveManager>.Instance.loadInt("Capital") > 2147483647-10000)
+		if (SingletonMonoBehaviour<SaveManager>.Instance.loadInt("Capital") > int.MaxValue-10000)
 		{
 			Debug.Log ("-- rounding");
-			SingletonMonoBehaviour<SaveManager>.Instance.saveInt("Capital", 2147483647-10000, true);
+			SingletonMonoBehaviour<SaveManager>.Instance.saveInt("Capital", int.MaxValue-10000, true);
 		}
 		SingletonMonoBehaviour<SaveManager>.Instance.saveInt("Capital", SingletonMonoBehaviour<SaveManager>.Instance.loadInt("Capital") + SingletonMonoBehaviour<DataManager>.Instance.pdScore);
 
@@ -188,9 +188,9 @@ public class GM : MonoBehaviour {
 	//ディレクター作成
 	private void makeDirector()
 	{
-		GameObject goButton = new GameObject ();
-		goButton.name = "goDirector";
-		goButton.AddComponent (typeof(Director));
+		GameObject goDirector = new GameObject ();
+		goDirector.name = "goDirector";
+		goDirector.AddComponent (typeof(Director));
 	}
 
 	//得点表示

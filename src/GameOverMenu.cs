@@ -7,8 +7,8 @@ using UnityEngine.UI;
 /// </summary>
 public class GameOverMenu : MonoBehaviour {
     /// <summary>
-    /// Other scripts find this menu by this name; PauseButton looks up "goGameOverMenu" to refuse
-    /// pausing while the results are shown, so both must change together.
+    /// Other scripts find this menu by this name; PauseButton uses it to refuse pausing while the
+    /// results are shown.
     /// </summary>
     public const string NAME_GAME_OVER_MENU = "goGameOverMenu";
     /// <summary>
@@ -213,19 +213,19 @@ public class GameOverMenu : MonoBehaviour {
 
         // Exact float equality: only a score equal to the stored best counts as a high score.
         if(rate==1.0f){
-            GameObject.Find("goTwitter").AddComponent<Tweet>().initTweet(13);
+            GameObject.Find("goTwitter").AddComponent<Tweet>().initTweet(Tweet.TWEET_MODE_HEIGHEST_SALE_1);
         }else if(rate >= 0.65f){
-            GameObject.Find("goTwitter").AddComponent<Tweet>().initTweet(12);
+            GameObject.Find("goTwitter").AddComponent<Tweet>().initTweet(Tweet.TWEET_MODE_NORMAL_SALE);
         }else if(rate >= 0.30f){
-            GameObject.Find("goTwitter").AddComponent<Tweet>().initTweet(11);
+            GameObject.Find("goTwitter").AddComponent<Tweet>().initTweet(Tweet.TWEET_MODE_BAD_SALE);
         }else{
-            GameObject.Find("goTwitter").AddComponent<Tweet>().initTweet(11);
+            GameObject.Find("goTwitter").AddComponent<Tweet>().initTweet(Tweet.TWEET_MODE_BAD_SALE);
         }
         
         var rSC = GameObject.Find("goStageController").GetComponent<StageController>();
         // In fase 42 the boss line for the current stage replaces Maribel's score reaction; stage
         // 1 and 2 pick named bosses, any other stage falls to the last set.
-        if(rSC.fase == 42){
+        if(rSC.fase == StageController.FASE_STAGE_BOSS_EXEC){
             if(rSC.stage == 1){ //最終戦　ゴールド・ロイス
                 rArray = bossWin_GoldRoyce;
             }else if(rSC.stage == 2){   //最終戦 ドクター・サウルス
@@ -247,7 +247,7 @@ public class GameOverMenu : MonoBehaviour {
         return rArray;
     }
 
-    public void makeMaribelReaction(GameObject _goTwitter) {
+    public void makeMaribelReaction(GameObject _goMenu) {
         //選ばれた配列を取得
         var pArray = makeMaribelReaction_ArraySelector();
         

@@ -29,7 +29,7 @@ public class PauseButton : MonoBehaviour {
 
 	void OnMouseDown (){
 		//リザルト生成時にはポーズをさせない
-		if(GameObject.Find("goGameOverMenu") != null){return;}
+		if(GameObject.Find(GameOverMenu.NAME_GAME_OVER_MENU) != null){return;}
 			
 		if(rGM.gamePause == false ){
 			play2pause();

@@ -144,8 +144,8 @@ public class PlusMove : MonoBehaviour
 	{
 		//呼吸状態を終える
 		moveType = MOVE_TYPE_INIT;
-		base.gameObject.transform.position = originalPos;
-		base.gameObject.transform.localScale = originalScale;
+		gameObject.transform.position = originalPos;
+		gameObject.transform.localScale = originalScale;
 	}
 
 	/// <summary>
@@ -153,8 +153,8 @@ public class PlusMove : MonoBehaviour
 	/// </summary>
 	public void getOriginState()
 	{
-		originalPos = base.gameObject.transform.position;
-		originalScale = base.gameObject.transform.localScale;
+		originalPos = gameObject.transform.position;
+		originalScale = gameObject.transform.localScale;
 	}
 
 	public void initBigSmall()
@@ -173,7 +173,7 @@ public class PlusMove : MonoBehaviour
 	private void moveBigSmall()
 	{
 		// Scale swings by plus or minus 5% of the original; z is forced to 0 whatever it was.
-		base.gameObject.transform.localScale = new Vector3(originalScale.x + originalScale.x * 0.05f * Mathf.Sin(moveCount), originalScale.y + originalScale.y * 0.05f * Mathf.Sin(moveCount), 0);
+		gameObject.transform.localScale = new Vector3(originalScale.x + originalScale.x * 0.05f * Mathf.Sin(moveCount), originalScale.y + originalScale.y * 0.05f * Mathf.Sin(moveCount), 0);
 		moveCount += 0.1f;
 		// The counter is wrapped so its float precision does not degrade after long play; the jump
 		// back causes one visible step.
@@ -201,7 +201,7 @@ public class PlusMove : MonoBehaviour
 	{
 		// Sine on x and cosine on y put the axes a quarter cycle apart, so the sprite widens as it
 		// flattens instead of growing evenly.
-		base.gameObject.transform.localScale = new Vector3(originalScale.x + originalScale.x * 0.05f * Mathf.Sin(moveCount), originalScale.y + originalScale.y * 0.05f * Mathf.Cos(moveCount), 0);
+		gameObject.transform.localScale = new Vector3(originalScale.x + originalScale.x * 0.05f * Mathf.Sin(moveCount), originalScale.y + originalScale.y * 0.05f * Mathf.Cos(moveCount), 0);
 
 		moveCount += 0.1f;
 		if (moveCount > 100000)
@@ -224,13 +224,13 @@ public class PlusMove : MonoBehaviour
 	{
 		// Negative half-cycles are clamped to 0, so the sprite rests on its origin for half of
 		// each cycle and hops up to 0.1 units in the other half.
-		float a = Mathf.Sin(moveCount);
+		float lift = Mathf.Sin(moveCount);
 
-		if (a < 0)
+		if (lift < 0)
 		{
-			a = 0;
+			lift = 0;
 		}
-		base.gameObject.transform.position = new Vector3(originalPos.x, originalPos.y + 0.1f * a, 0);
+		gameObject.transform.position = new Vector3(originalPos.x, originalPos.y + 0.1f * lift, 0);
 		moveCount += 0.15f;
 
 		if (moveCount > 100000)
@@ -252,28 +252,28 @@ public class PlusMove : MonoBehaviour
 	private void moveLikeBrink()
 	{
 
-		float speed = 5.0f;
+		float period = 5.0f;
 
 		if (moveTime >= 0)
 		{
-			// With speed 5 and steps of 0.1, the sprite spends 25 frames at the origin and then 25
+			// With period 5 and steps of 0.1, the sprite spends 25 frames at the origin and then 25
 			// frames parked at y = -10.
-			if (moveCount % speed >= speed / 2.0f)
+			if (moveCount % period >= period / 2.0f)
 			{
-				base.gameObject.transform.position = new Vector3(0, -10.0f, 0);
+				gameObject.transform.position = new Vector3(0, -10.0f, 0);
 				// moveTime is counted in frames; once it drops below 0 the sprite stays at its
 				// origin.
 				moveTime--;
 			}
 			else
 			{
-				base.gameObject.transform.position = originalPos;
+				gameObject.transform.position = originalPos;
 				moveTime--;
 			}
 		}
 		else
 		{
-			base.gameObject.transform.position = originalPos;
+			gameObject.transform.position = originalPos;
 		}
 		moveCount += 0.1f;
 		if (moveCount > 100000)
@@ -311,7 +311,7 @@ public class PlusMove : MonoBehaviour
 	{
 		// moveBreathCount is never reset by initBreath, so a new breath carries on from the
 		// previous phase.
-		base.gameObject.transform.localScale = new Vector3(originalScale.x + originalScale.x * moveBreathX * Mathf.Sin(moveBreathCount * moveBreathSpeed), originalScale.y + originalScale.y * moveBreathY * Mathf.Sin(moveBreathCount * moveBreathSpeed), 0);
+		gameObject.transform.localScale = new Vector3(originalScale.x + originalScale.x * moveBreathX * Mathf.Sin(moveBreathCount * moveBreathSpeed), originalScale.y + originalScale.y * moveBreathY * Mathf.Sin(moveBreathCount * moveBreathSpeed), 0);
 		moveBreathCount += 0.1f;
 		if (moveBreathCount > 100000)
 		{
@@ -329,8 +329,8 @@ public class PlusMove : MonoBehaviour
 	{
 		// This writes the stored origin to localPosition although it was captured from the world
 		// position, so the two agree only when there is no parent offset.
-		base.gameObject.transform.localPosition = originalPos;
-		base.gameObject.transform.localScale = originalScale;
+		gameObject.transform.localPosition = originalPos;
+		gameObject.transform.localScale = originalScale;
 	}
 
 	public void initSlideIn(float _moveSlidePower, float _moveDownPower, int _moveSlideDir)
@@ -348,7 +348,7 @@ public class PlusMove : MonoBehaviour
 		// the stopped position as the new origin.
 		if (moveSlidePower > 0.0f)
 		{
-			base.gameObject.transform.SetLocalPositionX(base.gameObject.transform.localPosition.x + moveSlidePower * moveSlideDir);
+			gameObject.transform.SetLocalPositionX(gameObject.transform.localPosition.x + moveSlidePower * moveSlideDir);
 		}
 		else
 		{
@@ -518,14 +518,14 @@ public class PlusMove : MonoBehaviour
 
 	public void moveOsawari()
 	{
-		base.gameObject.transform.localScale = new Vector3(originalScale.x + originalScale.x * moveBreathX * Mathf.Sin(moveCount * moveBreathSpeed), originalScale.y + originalScale.y * moveBreathY * Mathf.Sin(moveCount * moveBreathSpeed), 0);
+		gameObject.transform.localScale = new Vector3(originalScale.x + originalScale.x * moveBreathX * Mathf.Sin(moveCount * moveBreathSpeed), originalScale.y + originalScale.y * moveBreathY * Mathf.Sin(moveCount * moveBreathSpeed), 0);
 		moveCount += 0.1f;
 		if (moveCount > moveBreathEnd)
 		{
 			// The restore uses the world position, whereas initOsawari captured it through
 			// getOriginState.
-			base.gameObject.transform.position = originalPos;
-			base.gameObject.transform.localScale = originalScale;
+			gameObject.transform.position = originalPos;
+			gameObject.transform.localScale = originalScale;
 
 			initBreath(MOVE_BREATH_NORMAL_BIG);
 		}

@@ -91,12 +91,12 @@ public class PlusMoveSlide : MonoBehaviour
 		spdAdd = _spdAdd;
 
 		//中間地点までは加速、以降は減速する
-		middlePosX = (base.gameObject.transform.position.x + _afterPosX) / 2;
-		middlePosY = (base.gameObject.transform.position.y + _afterPosY) / 2;
+		middlePosX = (gameObject.transform.position.x + _afterPosX) / 2;
+		middlePosY = (gameObject.transform.position.y + _afterPosY) / 2;
 
 		//目的地と現在地とのベクトルを求める
 		moveDir = GetAim(
-			new Vector2(base.gameObject.transform.position.x, base.gameObject.transform.position.y),
+			new Vector2(gameObject.transform.position.x, gameObject.transform.position.y),
 			new Vector2(_afterPosX, _afterPosY));
 
 		//移動タイプを曲がるもの選択
@@ -106,13 +106,13 @@ public class PlusMoveSlide : MonoBehaviour
 		flgMoving = true;
 
 		//親のGameObjectをとってくる
-		absEB = base.gameObject.GetComponent<AbstractEnemyBase>();
+		absEB = gameObject.GetComponent<AbstractEnemyBase>();
 	}
 
 	public void moveUpDown()
 	{
-		Vector3 vec = base.gameObject.transform.position;
-		Vector3 post = base.gameObject.transform.position;
+		Vector3 vec = gameObject.transform.position;
+		Vector3 post = gameObject.transform.position;
 		// posv is +1 for acceleration and -1 once both axes are past the midpoint.
 		int posv = 1;
 
@@ -146,7 +146,7 @@ public class PlusMoveSlide : MonoBehaviour
 			post = new Vector3(post.x, goalPosY, 0.0f);
 		}
 
-		base.gameObject.transform.position = post;   //位置が更新される。
+		gameObject.transform.position = post;   //位置が更新される。
 
 	}
 
@@ -163,7 +163,7 @@ public class PlusMoveSlide : MonoBehaviour
 
 		//目的地と現在地とのベクトルを求める
 		moveDir = GetAim(
-			new Vector2(base.gameObject.transform.position.x, base.gameObject.transform.position.y),
+			new Vector2(gameObject.transform.position.x, gameObject.transform.position.y),
 			new Vector2(_afterPosX, _afterPosY));
 
 		//移動タイプを、直接移動タイプに変更
@@ -173,14 +173,14 @@ public class PlusMoveSlide : MonoBehaviour
 		flgMoving = true;
 
 		//親のGameObjectをとってくる
-		absEB = base.gameObject.GetComponent<AbstractEnemyBase>();
+		absEB = gameObject.GetComponent<AbstractEnemyBase>();
 
 	}
 
 	//直線移動の処理
 	public void moveLinear()
 	{
-		Vector3 post = base.gameObject.transform.position;
+		Vector3 post = gameObject.transform.position;
 
 		//移動方向へ進めた座標
 		post = new Vector3(post.x + Mathf.Cos(Mathf.Deg2Rad * moveDir) * spdMove, post.y + Mathf.Sin(Mathf.Deg2Rad * moveDir) * spdMove, 0.0f);
@@ -197,7 +197,7 @@ public class PlusMoveSlide : MonoBehaviour
 			post = new Vector3(post.x, goalPosY, 0.0f);
 		}
 
-		base.gameObject.transform.position = post;   //位置が更新される。
+		gameObject.transform.position = post;   //位置が更新される。
 	}
 
 
@@ -232,7 +232,7 @@ public class PlusMoveSlide : MonoBehaviour
 	{
 		// Exact float equality holds only because the move functions assign the goal value
 		// directly.
-		if (base.gameObject.transform.position.x == goalPosX && base.gameObject.transform.position.y == goalPosY)
+		if (gameObject.transform.position.x == goalPosX && gameObject.transform.position.y == goalPosY)
 		{
 			//移動終了
 			flgMoving = false;

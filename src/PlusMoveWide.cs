@@ -35,7 +35,7 @@ public class PlusMoveWide : MonoBehaviour
 			tmpWide = endWide;
 		}
 
-		base.gameObject.transform.SetLocalScaleX(tmpWide);
+		gameObject.transform.SetLocalScaleX(tmpWide);
 	}
 
 	public void init(float _startWide, float _endWide, float _speed)
@@ -47,7 +47,7 @@ public class PlusMoveWide : MonoBehaviour
 
 		speed = _speed;
 
-		base.gameObject.transform.SetLocalScaleX(startWide);
+		gameObject.transform.SetLocalScaleX(startWide);
 	}
 
 }

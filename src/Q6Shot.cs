@@ -62,10 +62,10 @@ public class Q6Shot : MonoBehaviour {
 	private void move()
 	{
 		//頂点座標
-		TransformExtensions.AddLocalPositionX (this.gameObject.transform, Mathf.Cos (shotRadian)*shotSpeed);
+		this.gameObject.transform.AddLocalPositionX (Mathf.Cos (shotRadian)*shotSpeed);
 		// Each frame moves shotSpeed (0.35) along shotRadian; at 90 degrees that is 0.35 up and 0
 		// sideways.
-		TransformExtensions.AddLocalPositionY (this.gameObject.transform, Mathf.Sin (shotRadian)*shotSpeed);
+		this.gameObject.transform.AddLocalPositionY (Mathf.Sin (shotRadian)*shotSpeed);
 
 		// Only leaving the top edge removes the shot; a shot aimed down or sideways is never
 		// destroyed here.

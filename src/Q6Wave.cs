@@ -60,9 +60,9 @@ public class Q6Wave : MonoBehaviour {
 	private void move()
 	{
 		//頂点座標
-		TransformExtensions.AddLocalPositionX (this.gameObject.transform, Mathf.Cos (shotRadian)*shotSpeed);
+		this.gameObject.transform.AddLocalPositionX (Mathf.Cos (shotRadian)*shotSpeed);
 		// At 0.5 per frame a wave sent straight up from y = 0 passes y = 10 after about 20 frames.
-		TransformExtensions.AddLocalPositionY (this.gameObject.transform, Mathf.Sin (shotRadian)*shotSpeed);
+		this.gameObject.transform.AddLocalPositionY (Mathf.Sin (shotRadian)*shotSpeed);
 
 		// Only waves that go above y = 10 are removed here.
 		if (this.gameObject.transform.position.y > 10)Destroy (this.gameObject);

@@ -61,7 +61,7 @@ public class Shaker : MonoBehaviour
 		}
 
 		posOriginFlag = _posOriginFlag;
-		posOrigin = base.gameObject.transform.position;
+		posOrigin = gameObject.transform.position;
 		// The string form of StartCoroutine allows StopCoroutine by name but takes only one
 		// argument.
 		StartCoroutine("shakeExec", brinkColor);
@@ -73,7 +73,7 @@ public class Shaker : MonoBehaviour
 			return;
 		}
 
-		posOrigin = base.gameObject.transform.position;
+		posOrigin = gameObject.transform.position;
 		StartCoroutine("shakeExecNoncolor");
 	}
 	IEnumerator shakeExec(Color brinkColor)
@@ -86,14 +86,14 @@ public class Shaker : MonoBehaviour
 		{
 
 			//カラー変更
-			if (count % red_time > ((float)red_time / 2))
+			if (count % red_time > (red_time / 2))
 			{
-				base.GetComponent<SpriteRenderer>().color = brinkColor;
+				GetComponent<SpriteRenderer>().color = brinkColor;
 			}
 			else
 			{
 				//赤みを消す
-				base.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+				GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 			}
 
 			//元の座標を基準に揺らす
@@ -101,10 +101,10 @@ public class Shaker : MonoBehaviour
 			{
 				// The origin comes from the world position but is written to the local position,
 				// so the two agree only without a parent offset.
-				base.gameObject.transform.SetLocalPositionX(posOrigin.x + Mathf.Sin(count) * p1_powerX);
+				gameObject.transform.SetLocalPositionX(posOrigin.x + Mathf.Sin(count) * p1_powerX);
 				// The y axis runs at 1.5 times the x frequency and one third of the power, giving
 				// an uneven wobble.
-				base.gameObject.transform.SetLocalPositionY(posOrigin.y + Mathf.Sin(count * 1.5f) * (p1_powerY / 3));
+				gameObject.transform.SetLocalPositionY(posOrigin.y + Mathf.Sin(count * 1.5f) * (p1_powerY / 3));
 			}
 
 			count += p2_speed;
@@ -113,11 +113,11 @@ public class Shaker : MonoBehaviour
 
 		if (posOriginFlag == true)
 		{
-			base.gameObject.transform.position = posOrigin;
+			gameObject.transform.position = posOrigin;
 		}
 
 		//赤みを消す
-		base.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
+		GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
 
 		shakerFlag = false;
 	}
@@ -132,14 +132,14 @@ public class Shaker : MonoBehaviour
 		{
 
 			//元の座標を基準に揺らす
-			base.gameObject.transform.SetLocalPositionX(posOrigin.x + Mathf.Sin(count) * p1_powerX);
-			base.gameObject.transform.SetLocalPositionY(posOrigin.y + Mathf.Sin(count * 1.5f) * (p1_powerY / 3));
+			gameObject.transform.SetLocalPositionX(posOrigin.x + Mathf.Sin(count) * p1_powerX);
+			gameObject.transform.SetLocalPositionY(posOrigin.y + Mathf.Sin(count * 1.5f) * (p1_powerY / 3));
 
 			count += p2_speed;
 			yield return 0;
 		}
 
-		base.gameObject.transform.position = posOrigin;
+		gameObject.transform.position = posOrigin;
 
 		shakerFlag = false;
 	}

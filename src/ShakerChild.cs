@@ -70,7 +70,7 @@ public class ShakerChild : MonoBehaviour
 		{
 
 			//カラー変更
-			if (count % red_time > ((float)red_time / 2))
+			if (count % red_time > (red_time / 2))
 			{
 				GetComponent<SpriteRenderer>().color = brinkColor;
 			}

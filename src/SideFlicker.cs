@@ -117,7 +117,7 @@ public class SideFlicker : MonoBehaviour
 					int lv = shotLevel;
 					if (NORMAL_SHOT_LEVEL_MAX < lv) lv = NORMAL_SHOT_LEVEL_MAX;
 
-                    if (list.Length <= SHOT_NUM + ((lv - 1) / 1))
+                    if (list.Length <= SHOT_NUM + (lv - 1))
                     {
 						makeShot();
 					}
@@ -136,7 +136,7 @@ public class SideFlicker : MonoBehaviour
 			GameObject go = GameObject.Find("Q6Wave");
 			if (go != null) return;
 
-			float interval = (0.0f);
+			float interval = 0.0f;
 			// With an interval of 0, the count just needs to be above 0. After a spawn it resets
 			// to 0 and the ++ below makes it 1, so the next free frame can spawn again.
 			if (intWaveCount > interval)
@@ -347,19 +347,19 @@ public class SideFlicker : MonoBehaviour
 	void OnTriggerEnter2D(Collider2D collision)
 	{
 		//Collider2DオブジェクトのgameObjectプロパティからレイヤーを判定
-		int layerMask = collision.gameObject.layer;
+		int layer = collision.gameObject.layer;
 		// Items are checked before invulnerability, so pickups still work while invulnerable.
-		if (layerMask == (int)GameLib.LAYERS.ItemGossip)
+		if (layer == (int)GameLib.LAYERS.ItemGossip)
 		{			
 			OnTriggerEnter2D_Gossip(collision);
 			return;
 		}else if (mutekiCount > 0){	return; // 無敵時間中はここからの判定は行わない
-		}else if (layerMask == (int)GameLib.LAYERS.EnemyShot)
+		}else if (layer == (int)GameLib.LAYERS.EnemyShot)
 		{
 			OnTriggerEnter2D_BalletEnemy(collision);
 			return;
 		}
-		else if (layerMask == (int)GameLib.LAYERS.Enemy)
+		else if (layer == (int)GameLib.LAYERS.Enemy)
 		{
 			OnTriggerEnter2D_Enemy(collision);
 			return;
@@ -374,7 +374,7 @@ public class SideFlicker : MonoBehaviour
 		if (collision.gameObject.GetComponent<ITEM_Gossip>() != null)
 		{
 			collision.gameObject.GetComponent<ITEM_Gossip>().catchGossip();
-			if (0 == UnityEngine.Random.Range(0, 2)) SingletonMonoBehaviour<AudioManager>.Instance.PlayVoicePlayer("sys1043");
+			if (0 == Random.Range(0, 2)) SingletonMonoBehaviour<AudioManager>.Instance.PlayVoicePlayer("sys1043");
 			else SingletonMonoBehaviour<AudioManager>.Instance.PlayVoicePlayer("sys1044");
 		}
 
@@ -391,13 +391,13 @@ public class SideFlicker : MonoBehaviour
 			if (shotLevel < SHOT_LEVEL_MAX)
 			{
 				shotLevel++;
-                // Level 10 is also WAVE_USE_LEVEL, the level at which waves start.
-                if (10 == shotLevel) SingletonMonoBehaviour<AudioManager>.Instance.PlayVoicePlayer("sys1403");
+                // Reaching WAVE_USE_LEVEL, the level at which waves start, plays a voice.
+                if (WAVE_USE_LEVEL == shotLevel) SingletonMonoBehaviour<AudioManager>.Instance.PlayVoicePlayer("sys1403");
 			}
 			else
             {
                 StageController stageCont = GameObject.Find("goStageController").GetComponent<StageController>();
-                if (stageCont.fase != 22 && stageCont.fase != 42)
+                if (stageCont.fase != StageController.FASE_MIDDLE_BOSS_EXEC && stageCont.fase != StageController.FASE_STAGE_BOSS_EXEC)
                 {
                     SingletonMonoBehaviour<DataManager>.Instance.pdScore += 5;
                 }
@@ -408,8 +408,8 @@ public class SideFlicker : MonoBehaviour
 	}
 	private void OnTriggerEnter2D_BalletEnemy(Collider2D collision)
 	{
-		float r = 10.0f;
-		float s = 0.3f;
+		float angleJitterMax = 10.0f;
+		float speedBoost = 0.3f;
 
 
 		// Destroy alpha
@@ -420,13 +420,13 @@ public class SideFlicker : MonoBehaviour
 			//Enemyの弾の動き変更
 			if (collision.gameObject.GetComponent<EnemyShot1>() != null)
 			{
-				collision.gameObject.GetComponent<EnemyShot1>().shotRadian += UnityEngine.Random.Range(0.0f, r);
-				collision.gameObject.GetComponent<EnemyShot1>().shotSpeed += s;
+				collision.gameObject.GetComponent<EnemyShot1>().shotRadian += Random.Range(0.0f, angleJitterMax);
+				collision.gameObject.GetComponent<EnemyShot1>().shotSpeed += speedBoost;
 			}
 			if (collision.gameObject.GetComponent<EnemyShot2>() != null)
 			{
-				collision.gameObject.GetComponent<EnemyShot2>().shotRadian += UnityEngine.Random.Range(0.0f, r);
-				collision.gameObject.GetComponent<EnemyShot2>().shotSpeed += s;
+				collision.gameObject.GetComponent<EnemyShot2>().shotRadian += Random.Range(0.0f, angleJitterMax);
+				collision.gameObject.GetComponent<EnemyShot2>().shotSpeed += speedBoost;
 			}
 		}
 		// Destroy normal

@@ -190,9 +190,9 @@ public class StageController : MonoBehaviour
 		// blank or comment rows are skipped. GetUpperBound(0) is the last index, so the final row
 		// is never visited.
 		for (i=0;i < csvStageController.GetUpperBound(0);i++){
-			string str2=csvStageController[i,StageController.C_TITLE_ROW];
-			int momoID;
-			if(int.TryParse(str2,out momoID)){
+			string idCell=csvStageController[i,StageController.C_TITLE_ROW];
+			int rowId;
+			if(int.TryParse(idCell,out rowId)){
 				readCsvEnemyExec(i);
 			}
 		}

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Wall : MonoBehaviour
 {
-	public Wall ()
-	{
-	}
-
 	/// <summary>
 	/// Start this instance.
 	/// </summary>

@@ -37,7 +37,7 @@ public class WaveHumanNormal : MonoBehaviour {
 		humanInterval = 1;
 		// The base interval from _opt1 shrinks by one per stage and three per loop, e.g. 100 at
 		// stage 2, loop 1 gives 100 - (2 + 3) = 95 frames.
-		humanIntervalNormal = int.Parse(_opt1) - (goSC.stage * 1 + goSC.loop * 3);
+		humanIntervalNormal = int.Parse(_opt1) - (goSC.stage + goSC.loop * 3);
 		
 		// 最低でも HUMAN_INTERVAL_NORMAL_MIN
 		if(humanIntervalNormal < HUMAN_INTERVAL_NORMAL_MIN){
@@ -72,9 +72,9 @@ public class WaveHumanNormal : MonoBehaviour {
 		
 		// For example, loop 2, stage 3 gives 3 + 2 = 5, so health is 4 + 5 = 9 and speed rises by
 		// 0.05.
-		int tmpSS = ((goSC.loop - 1) * 3 + goSC.stage - 1); // 1周の時は0
-		float tmpVital = 4.0f + tmpSS * 1.0f;
-		float tmpSpeed = _spd + tmpSS * 0.01f;
+		int stageIndex = ((goSC.loop - 1) * 3 + goSC.stage - 1); // 1周の時は0
+		float tmpVital = 4.0f + stageIndex * 1.0f;
+		float tmpSpeed = _spd + stageIndex * 0.01f;
 
 		GameObject goHumanNormal = new GameObject();
 		goHumanNormal.AddComponent<HumanNormal>().initAbs
@@ -103,7 +103,7 @@ public class WaveHumanNormal : MonoBehaviour {
 			
 		}
 		
-		if(rSC.fase == 22 || rSC.fase == 42) {
+		if(rSC.fase == StageController.FASE_MIDDLE_BOSS_EXEC || rSC.fase == StageController.FASE_STAGE_BOSS_EXEC) {
 			// キーパーはスコアない
 			goHumanNormal.GetComponent<HumanNormal>().SCORE = 0;
 

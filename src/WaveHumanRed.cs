@@ -72,7 +72,7 @@ public class WaveHumanRed : MonoBehaviour {
 			goHumanRed.transform.Rotate(new Vector3(0.0f, 180.0f, 0.0f));
 		}
 
-		if(rSC.fase == 22 || rSC.fase == 42) {
+		if(rSC.fase == StageController.FASE_MIDDLE_BOSS_EXEC || rSC.fase == StageController.FASE_STAGE_BOSS_EXEC) {
 			// キーパーはスコアない
 			goHumanRed.GetComponent<HumanRed>().SCORE = 0;
 		}

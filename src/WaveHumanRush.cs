@@ -9,7 +9,7 @@ public class WaveHumanRush : MonoBehaviour {
 
 
 	private int humanInterval;
-	private System.Collections.IEnumerator IE = null;
+	private IEnumerator rushCoroutine = null;
 	private bool isStopped;
 
 	GM rGM;
@@ -23,15 +23,15 @@ public class WaveHumanRush : MonoBehaviour {
 		if(rGM.gamePause == true){
 			// The same enumerator is stopped and later restarted, so the rush resumes where it
 			// paused rather than starting over.
-			if(IE != null){
-				StopCoroutine(IE);
+			if(rushCoroutine != null){
+				StopCoroutine(rushCoroutine);
 				isStopped = true;	
 			}
 			return;
 		}
 		
 		if(isStopped){
-			StartCoroutine(IE);
+			StartCoroutine(rushCoroutine);
 			isStopped = false;
 		}
 		
@@ -44,7 +44,7 @@ public class WaveHumanRush : MonoBehaviour {
 	
 	public void init( string _C_OBJNAME) {
 		humanInterval = 1;
-		IE = null;
+		rushCoroutine = null;
 
 		rGM = GameObject.Find("goGM").GetComponent<GM>();
 	}
@@ -70,11 +70,11 @@ public class WaveHumanRush : MonoBehaviour {
 		goAttention.SendMessage("init");
 
 		// The int range gives 0..3, picking one of the four switch cases.
-		IE = makeHumanRushHourCoroutine(Random.Range(0, 4));
-		StartCoroutine(IE);
+		rushCoroutine = makeHumanRushHourCoroutine(Random.Range(0, 4));
+		StartCoroutine(rushCoroutine);
 	}
 	
-	private System.Collections.IEnumerator makeHumanRushHourCoroutine(int _isRight2Left){
+	private IEnumerator makeHumanRushHourCoroutine(int _corner){
 		int time = RASH_WAIT;
 		while(time > 0){
 			time--;
@@ -92,7 +92,7 @@ public class WaveHumanRush : MonoBehaviour {
 		while(humanValue > 0){
 			humanValue--;
 			if( humanValue % 3 == 0){
-				switch (_isRight2Left){
+				switch (_corner){
 				case 0:
 					makeHumanRush(new Vector3(Random.Range(-0.5f, 0.5f)+6.0f, 4.0f, 0.0f), 200.0f, 0.2f);
 					break;
